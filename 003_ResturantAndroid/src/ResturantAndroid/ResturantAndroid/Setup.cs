@@ -1,0 +1,391 @@
+using System;
+using System.Collections;
+using System.Net;
+using System.Data;
+using Mono.Data.Sqlite;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
+using Android.OS;
+using System.IO;
+using ResturantAndroid.Common;
+
+using ResturantAndroid.localhost;
+namespace ResturantAndroid
+{
+    [Activity(Label = "Ixnovo Order App")]
+    public class Setup : Activity
+    {
+        protected override void OnCreate(Bundle bundle)
+        {
+            try
+            {
+                base.OnCreate(bundle);
+                SetContentView(Resource.Layout.Setup);
+                this.Window.SetSoftInputMode(SoftInput.MaskAdjust);
+                RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
+
+                //حذف کیبورد اگر به صورت خودکار ظاهر شود 
+                EditText txtIpAddress = (EditText)FindViewById(Resource.Id.txtIpAdd);
+
+                InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
+                imm.HideSoftInputFromWindow(txtIpAddress.WindowToken, HideSoftInputFlags.None);//برای غیر فعال کردن کیبورد
+
+                Button btnSetup = FindViewById<Button>(Resource.Id.btnSave);
+
+                EditText txtURL = (EditText)FindViewById(Resource.Id.txturl);
+                TextView version = (TextView)FindViewById(Resource.Id.txtversion);
+                version.Text += MiddleMessage.ApkVersion;
+
+                Class1 cl1 = new Class1();
+                txtURL.Text = cl1.getLocalIpAddress();
+
+                btnSetup.Click += delegate
+                {
+                    EditText txtIP = (EditText)FindViewById(Resource.Id.txtIpAdd);
+                    EditText txtPort = (EditText)FindViewById(Resource.Id.txtPort);
+                    EditText txtBCode = (EditText)FindViewById(Resource.Id.txtbarnch);
+                    EditText txtService = (EditText)FindViewById(Resource.Id.txtService);
+                    RadioButton rb1 = (RadioButton)FindViewById(Resource.Id.rb1);
+                    RadioButton rb4 = (RadioButton)FindViewById(Resource.Id.rb4);
+                    RadioButton rb6 = (RadioButton)FindViewById(Resource.Id.rb6);
+                    EditText txtSize = (EditText)FindViewById(Resource.Id.txtSize);
+                    EditText txtpymant = (EditText)FindViewById(Resource.Id.txt_paymentcode);
+                    RadioButton rbtemp = (RadioButton)FindViewById(Resource.Id.rbtemp);
+
+                    string st_rbtemp = "2";
+                    if (rb1.Checked == true)
+                    {
+                        st_rbtemp = "1";
+                    }
+
+                    string scale = "1";
+                    if (rb4.Checked == true)
+                    {
+                        scale = "2";
+                    }
+                    string st_rb1 = "2";
+                    if (rb6.Checked == true)
+                    {
+                        st_rb1 = "1";
+                    }
+
+                    string st_rb = "2";
+                    if (rbtemp.Checked == true)
+                    {
+                        st_rb = "1";
+                    }
+
+                    EditText txtpos = (EditText)FindViewById(Resource.Id.txt_posCode);
+
+                    string fn = "resturant_2.db3";
+                    string dpPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                    string path = System.IO.Path.Combine(dpPath, fn);
+
+                    SqliteConnection cnn = new SqliteConnection("Data Source=" + path);
+                    try
+                    {
+                        cnn.Open();
+                        string txtSQLQuery2 = ("select count(*) cn from Settings ");
+                        SqliteCommand sq = new SqliteCommand { Connection = cnn };
+                        sq.CommandText = txtSQLQuery2;
+                        sq.CommandType = CommandType.Text;
+
+                        SqliteCommand cmd = sq;
+                        SqliteDataReader sr = cmd.ExecuteReader();
+                        int out1 = 0;
+
+                        if (sr.Read())
+                        {
+                            out1 = Convert.ToInt16(sr["cn"]);
+                            sr.Close();
+                            sr.Dispose();
+                        }
+
+                        if (out1 == 0)
+                        {
+                            txtSQLQuery2 = "insert into Settings" + " (IP,BranchCode,WebService,PaperSize,Port,IsShowPageList,IsShowPrice,FontSize,IsShowTemp,PosCode,PaymentCode)" +
+                                "values(@IP,@BranchCode,@WebService,@PaperSize,@Port,@IsShowPageList,@IsShowPrice,@FontSize,@IsShowTemp,@PosCode,@PaymentCode)";
+
+                        }
+                        else
+                        {
+                            txtSQLQuery2 = "update Settings set IP=@IP,BranchCode=@BranchCode,WebService=@WebService,PaperSize=@PaperSize,Port=@Port,IsShowPageList=@IsShowPageList,IsShowPrice=@IsShowPrice,FontSize=@FontSize,IsShowTemp=@IsShowTemp,PosCode=@PosCode,PaymentCode=@PaymentCode";
+                        }
+
+                        var dbTrans = cnn.BeginTransaction();
+
+                        SqliteCommand dbcmd = new SqliteCommand { Connection = cnn };
+                        dbcmd.CommandText = txtSQLQuery2;
+                        cmd = dbcmd;
+                        {
+                            cmd.Parameters.Add(new SqliteParameter("@IP", txtIP.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@BranchCode", txtBCode.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@WebService", txtService.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@PaperSize", st_rbtemp));
+                            cmd.Parameters.Add(new SqliteParameter("@Port", txtPort.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowPageList", scale));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowPrice", st_rb1));
+                            cmd.Parameters.Add(new SqliteParameter("@FontSize", txtSize.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@PaymentCode", txtpymant.Text));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowTemp", st_rb));
+                            cmd.Parameters.Add(new SqliteParameter("@PosCode", txtpos.Text));
+                            cmd.CommandType = CommandType.Text;
+                            cmd.ExecuteNonQuery();
+                            cmd.Dispose();
+                        }
+
+                        dbTrans.Commit();
+                    }
+                    finally
+                    {
+                        if (cnn.State != ConnectionState.Closed)
+                        {
+                            cnn.Close();
+                        }
+                        cnn.Dispose();
+                    }
+                    TextView txtResult = (TextView)FindViewById(Resource.Id.txtResult);
+                    txtResult.Text = "The address has successfully saved.";
+                };
+
+                Button btnBack = FindViewById<Button>(Resource.Id.btnBack);
+                btnBack.Click += delegate
+                {
+                    var home = new Intent(Intent.ActionMain);
+                    home.AddCategory(Intent.CategoryHome);
+                    home.AddFlags(ActivityFlags.SingleTop);
+                    StartActivity(home);
+                    Finish();
+                };
+
+                Button btntest = FindViewById<Button>(Resource.Id.btnTestWeb);
+                btntest.Click += delegate
+                {
+                    TextView txtResult = (TextView)FindViewById(Resource.Id.txtResult);
+                    txtResult.Text = "منتظر بمانید";
+                    IRestrurantDBservice tc = new IRestrurantDBservice();
+                    EditText txtIP = (EditText)FindViewById(Resource.Id.txtIpAdd);
+                    EditText txtPort = (EditText)FindViewById(Resource.Id.txtPort);
+                    EditText txtBCode = (EditText)FindViewById(Resource.Id.txtbarnch);
+
+                    tc.Url = "http://" + txtIP.Text + ":" + txtPort.Text + "/ResturantSaopWSDll.dll/soap/IRestrurantDB";
+                    try
+                    {
+                        if (txtBCode.Text != "")
+                        {
+                            tc.IsWebServiceActiveAsync(txtBCode.Text);
+                            tc.IsWebServiceActiveCompleted += tc_IsWebService;
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        txtResult.Text = "Wrong";
+                    }
+                };
+
+                loadURL();
+            }
+            catch (Exception ex)
+            {
+                ShowMessage(MiddleExeption.PushExeption(ex));
+            }
+        }
+
+        private void loadURL()
+        {
+
+            string fn = "resturant_2.db3";
+            string ip = "";
+            string bCode = "";
+            string service = "Resturant";
+            string rb1 = "1";
+            string rb2 = "1";
+            string rb3 = "2";
+            string size = "11";
+            string temp = "2";
+            string posCode = "";
+            string Port = "8070";
+            string paymentCode = "";
+            bool isexist = true;
+            string dpPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            string path = System.IO.Path.Combine(dpPath, fn);
+            if (!System.IO.File.Exists(path))
+            {
+                SqliteConnection.CreateFile(path);
+                isexist = false;
+            }
+
+            SqliteConnection cnn = new SqliteConnection("Data Source=" + path);
+            try
+            {
+                cnn.Open();
+                if (isexist == false)
+                {
+                    var dbTrans = cnn.BeginTransaction();
+                    string txtSQLQuery2 = "CREATE TABLE IF NOT EXISTS Settings (IP VARCHAR(20),BranchCode INT,WebService VARCHAR(50), PaperSize VARCHAR(1),Port INT,IsShowPageList VARCHAR(1),IsShowPrice VARCHAR(1),FontSize INT,IsShowTemp VARCHAR(1),PosCode INT,PaymentCode INT)";
+                    SqliteCommand dbcmd = new SqliteCommand { Connection = cnn };
+                    dbcmd.CommandText = txtSQLQuery2;
+                    dbcmd.CommandType = CommandType.Text;
+
+                    SqliteCommand cmd = dbcmd;
+                    {
+                        cmd.ExecuteNonQuery();
+                        cmd.Dispose();
+                    }
+                    dbTrans.Commit();
+                }
+                else
+                {
+                    string txtSQLQuery = "select * from Settings";
+
+                    SqliteCommand q1 = new SqliteCommand(txtSQLQuery, cnn) { CommandType = CommandType.Text };
+                    SqliteCommand cmd2 = q1;
+                    SqliteDataReader sr = cmd2.ExecuteReader();
+
+                    if (!sr.Read())
+                    {
+                        sr.Close();
+                        sr.Dispose();
+                        return;
+                    }
+
+                    ip = Convert.ToString(sr["IP"]);
+                    bCode = Convert.ToString(sr["BranchCode"]);
+                    service = Convert.ToString(sr["WebService"]);
+                    rb1 = Convert.ToString(sr["PaperSize"]);
+                    rb2 = Convert.ToString(sr["IsShowPageList"]);
+                    rb3 = Convert.ToString(sr["IsShowPrice"]);
+                    size = Convert.ToString(sr["FontSize"]);
+                    temp = Convert.ToString(sr["IsShowTemp"]);
+                    posCode = Convert.ToString(sr["PosCode"]);
+                    Port = Convert.ToString(sr["Port"]);
+                    paymentCode = Convert.ToString(sr["PaymentCode"]);
+                    sr.Close();
+                    sr.Dispose();
+                }
+            }
+
+            finally
+            {
+                if (cnn.State != ConnectionState.Closed)
+                {
+                    cnn.Close();
+                }
+                cnn.Dispose();
+            }
+
+            if (ip == "")
+            {
+                ArrayList lstIPs = new ArrayList();
+                string strIPs = "";
+                string strHostName = System.Net.Dns.GetHostName();
+                string a = "";
+
+                IPHostEntry ipEntry = Dns.GetHostByName(strHostName);
+                try
+                {
+                    foreach (IPAddress ipItem in ipEntry.AddressList)
+                    {
+                        lstIPs.Add(ipItem.ToString());
+                        strIPs += ipItem.ToString();
+                    }
+                }
+                catch { }
+
+                while (strIPs.Substring(strIPs.Length - 1, 1) != ".")
+                {
+                    a = strIPs.Substring(0, strIPs.Length - 1);
+                    strIPs = a;
+                }
+                ip = strIPs + "1";
+            }
+            EditText txtip = (EditText)FindViewById(Resource.Id.txtIpAdd);
+            txtip.Text = ip;
+            EditText txtPort = (EditText)FindViewById(Resource.Id.txtPort);
+            txtPort.Text = Port;
+            EditText txtbch = (EditText)FindViewById(Resource.Id.txtbarnch);
+            txtbch.Text = bCode;
+
+            EditText txtservice = (EditText)FindViewById(Resource.Id.txtService);
+            txtservice.Text = service;
+            EditText txtpayment = (EditText)FindViewById(Resource.Id.txt_paymentcode);
+            txtpayment.Text = paymentCode;
+            EditText txtsize = (EditText)FindViewById(Resource.Id.txtSize);
+            txtsize.Text = size;
+
+            if (rb1 == "1" | rb1 == "")
+            {
+                RadioButton rb11 = (RadioButton)FindViewById(Resource.Id.rb1);
+                rb11.Checked = true;
+            }
+            else
+            {
+                RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb2);
+                rb21.Checked = true;
+            }
+            if (rb2 == "1" | rb2 == "")
+            {
+                RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb3);
+                rb21.Checked = true;
+            }
+            else
+            {
+                RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb4);
+                rb21.Checked = true;
+            }
+            if (rb3 == "2" | rb2 == "")
+            {
+                RadioButton rb31 = (RadioButton)FindViewById(Resource.Id.rb5);
+                rb31.Checked = true;
+            }
+            else
+            {
+                RadioButton rb31 = (RadioButton)FindViewById(Resource.Id.rb6);
+                rb31.Checked = true;
+            }
+            EditText txtpos = (EditText)FindViewById(Resource.Id.txt_posCode);
+            txtpos.Text = posCode;
+            if (temp == "2" | temp == "")
+            {
+                RadioButton rbt = (RadioButton)FindViewById(Resource.Id.rb7);
+                rbt.Checked = true;
+            }
+            else
+            {
+                RadioButton rbt1 = (RadioButton)FindViewById(Resource.Id.rbtemp);
+                rbt1.Checked = true;
+            }
+        }
+
+
+        private void tc_IsWebService(object sender, IsWebServiceActiveCompletedEventArgs e)
+        {
+            RunOnUiThread(() =>
+            {
+                TextView txtResult = (TextView)FindViewById(Resource.Id.txtResult);
+
+                if (e.Result == true)
+                {
+                    txtResult.Text = "OK";
+                }
+                else
+                {
+                    txtResult.Text = "تنظیمات اشتباه";
+                }
+            });
+        }
+
+        private void ShowMessage(string ErrorMessage)
+        {
+            AlertDialog.Builder alert = new AlertDialog.Builder(this);
+            alert.SetMessage(ErrorMessage);
+            alert.SetPositiveButton("قبول", (senderAlert, args) => { alert.Dispose(); });
+            alert.Show();
+        }
+
+    }
+}
