@@ -16,7 +16,6 @@ using Com.Pax.Dal.Entity;
 using Android.Views;
 using Android.Widget;
 using Android.Device;
-using ConvertShop;
 
 namespace ResturantAndroid
 {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -1069,7 +1070,7 @@ namespace ResturantAndroid
 
                         finishTread = false;
                         tc.retTableGarsonAsync(ShareData.Setting.BranchCode, MizGroup, null, null, null,
-                            null, null, null, null, null, null, null, null, null);
+                            null, null, null, null, null, null, null, null);
                         tc.retTableGarsonCompleted += tc_retTableGarson;
                     }
                     else

@@ -17,6 +17,7 @@ using Com.Altadex.Sdk.Solrirex.Lorranex.Api;
 using Com.Altadex.Sdk.Telbebex.Lorranex.Api;
 using Com.Altadex.Sdk.Fanava.Lorranex.Api;
 using Com.Altadex.Sdk.Mimeria.Lorranex.Api;
+using IDataCallback = Com.Altadex.Sdk.Mimeria.Lorranex.Api.IDataCallback;
 using ResturantAndroid.Models;
 using Android.Graphics;
 using Android.Widget;
