@@ -62,10 +62,15 @@ namespace Android.Views
         /// <summary>A user's tap: a disabled or hidden view takes none.</summary>
         public bool PerformClick()
         {
-            if (Click == null || !Enabled || !IsShown) return false;
+            if (!Enabled || !IsShown) return false;
+            bool toggled = Toggle();
+            if (Click == null) return toggled;
             Click(this, EventArgs.Empty);
             return true;
         }
+
+        /// <summary>What a tap changes on the view itself (a check box or radio button).</summary>
+        internal virtual bool Toggle() => false;
 
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
@@ -250,6 +255,7 @@ namespace Android.Widget
     {
         bool isChecked;
         public CompoundButton(Context context) : base(context) { }
+        internal override bool Toggle() { Checked = this is RadioButton || !Checked; return true; }
         public virtual bool Checked
         {
             get => isChecked;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Android.Host;
 using Android.Widget;
 using Mono.Data.Sqlite;
@@ -22,6 +23,7 @@ namespace ResturantAndroid.Tests
             AndroidDevice.AppAssembly = typeof(Activity1).Assembly;
             foreach (var file in Directory.GetFiles(Files)) File.Delete(file);
             Server = RestaurantServerHost.Start();
+            Server.Execute("UPDATE Branch SET LockServerIP = @0", "127.0.0.1:" + Server.LockPort);
         }
 
         public void Dispose()
@@ -47,6 +49,28 @@ namespace ResturantAndroid.Tests
                     command.ExecuteNonQuery();
                 }
             }
+        }
+
+        /// <summary>Logs in as the waiter at that position of the list; the lock server refuses, as it always does.</summary>
+        protected static void LogIn(int waiter, string password)
+        {
+            Assert.Null(Screen.Select("spinner1", waiter));
+            Type("txt1", password);
+            Click("btnok");
+        }
+
+        /// <summary>Begins behind the lock: after the real start and login (refused by the lock server), runs
+        /// Activity1's post-lock step, as the app does when the lock server accepts.</summary>
+        protected void BehindTheLock(int waiter = 0, string password = "1234", string isShowPageList = "1")
+        {
+            SaveSettings(isShowPageList: isShowPageList);
+            Launch();
+            LogIn(waiter, password);
+            Assert.Equal(LockServer.Refusal, DialogMessage);
+            PressDialog("positive");
+            var login = AndroidDevice.Top;
+            AndroidDevice.Loop.Run(() => typeof(Activity1).GetMethod("offlineWithThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null));
+            Assert.True(Screen.WaitIdle());
         }
 
         protected static void Launch()

@@ -41,5 +41,44 @@ namespace ResturantAndroid.Tests
             Assert.Contains("1.0", Text("lblBranchName"));
             Assert.Null(Screen.Dialog);
         }
+
+        [Fact]
+        public void AnotherWebServiceVersionIsWarnedOf()
+        {
+            Server.Execute("UPDATE Branch SET WebServiceVersion = '0.9'");
+            SaveSettings();
+            Launch();
+            Assert.Equal(ResturantAndroid.Common.MiddleMessage.VersionError, DialogMessage);
+            Assert.Equal(3, View<Spinner>("spinner1").Adapter.Count);
+        }
+
+        [Fact]
+        public void ClearEmptiesThePassword()
+        {
+            Launch();
+            Type("txt1", "12");
+            Click("btnclear");
+            Assert.Equal("", Text("txt1"));
+        }
+
+        [Fact]
+        public void WifiButtonTurnsWifiOn()
+        {
+            AndroidDevice.WifiEnabled = false;
+            Launch();
+            Assert.Equal("ارتباط Wi-Fi غیر فعال است. لطفا از تنظیمات دستگاه این ارتباط را فعال و دوباره تلاش نمائید.", DialogMessage);
+            PressDialog("positive");
+            Click("btwifitest");
+            Assert.True(AndroidDevice.WifiEnabled);
+        }
+
+        [Fact]
+        public void ExitEndsTheApp()
+        {
+            Launch();
+            Click("btnexit");
+            Assert.Equal("Exception: Exit", AndroidDevice.Stopped);
+            Assert.Null(AndroidDevice.Top);
+        }
     }
 }

@@ -549,13 +549,13 @@ namespace ResturantAndroid
                         }
                         conn.Dispose();
                     }
+                    loadKalaTooled();
                 });
             }
             catch (Exception ex)
             {
 
             }
-            loadKalaTooled();
         }
 
 
@@ -651,6 +651,7 @@ namespace ResturantAndroid
                         }
                         conn.Dispose();
                     }
+                    loadTozihat();
 
                 });
 
@@ -659,8 +660,6 @@ namespace ResturantAndroid
             {
 
             }
-
-            loadTozihat();
 
         }
 
@@ -683,6 +682,7 @@ namespace ResturantAndroid
                 {
                     if (e.IsEmpty == "1")
                     {
+                        loadMiz();
                         return;
                     }
 
@@ -742,14 +742,13 @@ namespace ResturantAndroid
                         }
                         conn.Dispose();
                     }
+                    loadMiz();
                 });
             }
             catch (Exception ex)
             {
 
             }
-
-            loadMiz();
 
         }
 
@@ -851,21 +850,20 @@ namespace ResturantAndroid
                         conn.Dispose();
                     }
 
+                    try
+                    {
+
+                        tc.SendLogoAsync(ShareData.Setting.BranchCode);
+                        tc.SendLogoCompleted += tc_SendLogo;
+                    }
+                    catch (Exception ex)
+                    {                
+
+                    }
                 });
             }
             catch (Exception ex)
             {
-
-            }
-
-            try
-            {
-
-                tc.SendLogoAsync(ShareData.Setting.BranchCode);
-                tc.SendLogoCompleted += tc_SendLogo;
-            }
-            catch (Exception ex)
-            {                
 
             }
         }
@@ -1187,13 +1185,13 @@ namespace ResturantAndroid
                         }
                         conn.Dispose();
                     }
+                    loadTables();
                 });
             }
             catch (Exception ex)
             {
 
             }
-            loadTables();
         }
 
 

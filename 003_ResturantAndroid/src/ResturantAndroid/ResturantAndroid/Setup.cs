@@ -368,7 +368,7 @@ namespace ResturantAndroid
             {
                 TextView txtResult = (TextView)FindViewById(Resource.Id.txtResult);
 
-                if (e.Result == true)
+                if (e.Error == null && e.Result == true)
                 {
                     txtResult.Text = "OK";
                 }
