@@ -1,5 +1,6 @@
 // Stand-in of Android.Views and Android.Widget: views are objects that keep their state (text, enabled, visibility,
-// checked, children, sizes, scroll, adapter and selection) and fire their handlers; nothing is drawn.
+// checked, children, sizes, scroll, adapter and selection) and fire their handlers; nothing is drawn: measuring gives the size
+// a view's content asks for, and a view drawn on a canvas writes its texts on the bitmap.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,8 +54,9 @@ namespace Android.Views
         /// <summary>The size as laid out: what was set, else the fixed size of its layout parameters.</summary>
         public int Width => width > 0 ? width : Math.Max(0, LayoutParameters?.Width ?? 0);
         public int Height => height > 0 ? height : Math.Max(0, LayoutParameters?.Height ?? 0);
-        public int MeasuredWidth => Width;
-        public int MeasuredHeight => Height;
+        public int MeasuredWidth => measuredWidth > 0 ? measuredWidth : Width;
+        public int MeasuredHeight => measuredHeight > 0 ? measuredHeight : Height;
+        int measuredWidth, measuredHeight;
         internal void SetSize(int w, int h) { if (w >= 0) width = w; if (h >= 0) height = h; }
 
         public event EventHandler Click;
@@ -78,9 +80,29 @@ namespace Android.Views
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
         public void SetPadding(int left, int top, int right, int bottom) { }
         public bool RequestFocus() => true;
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
+        /// <summary>An exact spec gives the size; else the size the view asks for, at most the spec's when AT_MOST.</summary>
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            var wanted = Wanted();
+            measuredWidth = MeasureSpec.Resolve(widthMeasureSpec, wanted.Item1);
+            measuredHeight = MeasureSpec.Resolve(heightMeasureSpec, wanted.Item2);
+        }
+
+        /// <summary>The size the view asks for: its fixed size, else what its content takes (a gone view takes none).</summary>
+        internal Tuple<int, int> Wanted()
+        {
+            if (Visibility == ViewStates.Gone) return Tuple.Create(0, 0);
+            var content = Content();
+            return Tuple.Create(Width > 0 ? Width : content.Item1, Height > 0 ? Height : content.Item2);
+        }
+
+        internal virtual Tuple<int, int> Content() => Tuple.Create(0, 0);
+
         public void Layout(int l, int t, int r, int b) => SetSize(r - l, b - t);
-        public void Draw(Canvas canvas) { }
+
+        /// <summary>Nothing is rendered: the texts of the shown views are written on the canvas's bitmap, in order.</summary>
+        public void Draw(Canvas canvas) { if (Visibility == ViewStates.Visible) DrawContent(canvas); }
+        internal virtual void DrawContent(Canvas canvas) { }
 
         public bool Post(Action action) { AndroidDevice.Post(action); return true; }
         public bool Post(Java.Lang.IRunnable action) { AndroidDevice.Post(action.Run); return true; }
@@ -93,6 +115,16 @@ namespace Android.Views
         public static class MeasureSpec
         {
             public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => size | (int)mode;
+            internal static int Resolve(int spec, int wanted)
+            {
+                int size = spec & 0x3FFFFFFF;
+                switch ((MeasureSpecMode)(spec & ~0x3FFFFFFF))
+                {
+                    case MeasureSpecMode.Exactly: return size;
+                    case MeasureSpecMode.AtMost: return Math.Min(size, wanted);
+                    default: return wanted;
+                }
+            }
         }
     }
 
@@ -103,6 +135,18 @@ namespace Android.Views
         public ViewGroup(Context context) : base(context) { }
 
         public int ChildCount => children.Count;
+
+        /// <summary>Children side by side in a horizontal LinearLayout (a TableRow), else one under another.</summary>
+        internal override Tuple<int, int> Content()
+        {
+            var sizes = children.Select(c => c.Wanted()).ToList();
+            int Sum(Func<Tuple<int, int>, int> f) => sizes.Sum(f);
+            int Max(Func<Tuple<int, int>, int> f) => sizes.Count == 0 ? 0 : sizes.Max(f);
+            return Across ? Tuple.Create(Sum(x => x.Item1), Max(x => x.Item2)) : Tuple.Create(Max(x => x.Item1), Sum(x => x.Item2));
+        }
+
+        internal virtual bool Across => false;
+        internal override void DrawContent(Canvas canvas) { foreach (var child in children) child.Draw(canvas); }
         public IReadOnlyList<View> Children => children;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
@@ -219,6 +263,17 @@ namespace Android.Widget
         public void SetSingleLine(bool singleLine) { }
         public void SetText(string text, BufferType type) => Text = text;
 
+        /// <summary>Its lines of text, at about 0.6 of the text size a character and 1.3 a line (14 when not set).</summary>
+        internal override Tuple<int, int> Content()
+        {
+            if (string.IsNullOrEmpty(Text)) return Tuple.Create(0, 0);
+            float size = TextSize > 0 ? TextSize : 14;
+            var lines = Text.Split('\n');
+            return Tuple.Create((int)Math.Ceiling(lines.Max(l => l.Length) * size * 0.6), (int)Math.Ceiling(lines.Length * size * 1.3));
+        }
+
+        internal override void DrawContent(Canvas canvas) { if (!string.IsNullOrEmpty(Text)) canvas.DrawText(Text, 0, 0, null); }
+
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
         /// <summary>The keyboard's action key (e.g. Done) on this field.</summary>
@@ -290,6 +345,7 @@ namespace Android.Widget
         public LinearLayout(Context context) : base(context) { }
         public Orientation Orientation { get; set; }
         public float WeightSum { get; set; }
+        internal override bool Across => Orientation == Orientation.Horizontal;
 
         public new class LayoutParams : MarginLayoutParams
         {
@@ -308,6 +364,7 @@ namespace Android.Widget
     public class TableLayout : LinearLayout
     {
         public TableLayout(Context context) : base(context) { }
+        internal override bool Across => false;
         public new class LayoutParams : LinearLayout.LayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
