@@ -270,6 +270,7 @@ namespace ResturantAndroid
                             if (tvCod.Text == etno.Text)
                             {
                                 rowIndex = i;
+                                SelectedTableNo = tvCod.Text;
                                 e.Handled = true;
                                 dview.SetBackgroundColor(new Color(60, 166, 199));
 
@@ -490,6 +491,7 @@ namespace ResturantAndroid
                     if (string.IsNullOrWhiteSpace(SelectedTableNo) || rowIndex == 0)
                     {
                         ShowMessage(MiddleMessage.EmptyTable);
+                        BusyTable = 0;
                         return;
                     }
 
@@ -929,6 +931,7 @@ namespace ResturantAndroid
                             if (iw == 0)
                             {
                                 MizGroup3 = Convert.ToString(readerS["Code"]);
+                                if (string.IsNullOrWhiteSpace(MizGroup)) MizGroup = MizGroup3;
                             }
                             if (iw > 6)
                             {
