@@ -9,10 +9,17 @@ using Xunit;
 
 namespace ResturantAndroid.Tests
 {
-    /// <summary>The table list behind the lock: halls and their tables, select and find, open the order, the bill, fire, exit.</summary>
-    public class ListTableTests : AppTest
+    /// <summary>A test on the table list: orders put on the server, the rows of the list.</summary>
+    public abstract class TableListTest : AppTest
     {
-        static readonly Color Selected = new Color(60, 166, 199);
+        /// <summary>A new device runs the app in a new process: the list's static web-service proxy keeps no handlers
+        /// of the screens of an earlier test.</summary>
+        protected TableListTest()
+        {
+            var proxy = typeof(ListTable).GetField("tc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (var handlers in proxy.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (handlers.FieldType.Name.EndsWith("CompletedEventHandler")) handlers.SetValue(proxy, null);
+        }
 
         /// <summary>Puts an open order of one line (two of item 101) on a table; returns its number.</summary>
         protected long Order(int table, string waiter = "101", int printCount = 0)
@@ -27,6 +34,12 @@ namespace ResturantAndroid.Tests
         protected static string Row(int row, int column) => ((TextView)((ViewGroup)Screen.Find("hScrollView/0/" + row)).Children[column]).Text;
         protected static int Rows => ((ViewGroup)Screen.Find("hScrollView/0")).ChildCount / 2;
         protected static void SelectTable(int row) => Click("hScrollView/0/" + row);
+    }
+
+    /// <summary>The table list behind the lock: halls and their tables, select and find, open the order, the bill, fire, exit.</summary>
+    public class ListTableTests : TableListTest
+    {
+        static readonly Color Selected = new Color(60, 166, 199);
 
         [Fact]
         public void OpensWithTheHallsAndTheTablesOfTheWaitersHall()

@@ -522,6 +522,7 @@ namespace ResturantAndroid
                             {
                                 ShowMessage(MiddleMessage.FreeTable);
                                 tasfie.Enabled = true;
+                                busyTas = 0;
                                 return;
                             }
 
@@ -578,6 +579,7 @@ namespace ResturantAndroid
             if (string.IsNullOrWhiteSpace(e.RialPrice) || e.RialPrice == "0")
             {
                 ShowMessage(MiddleMessage.PriceInvalid);
+                busyTas = 0;
                 return;
             }
 
@@ -671,6 +673,7 @@ namespace ResturantAndroid
                 });
 
                 builder.Show();
+                busyTas = 0;
                 finishTread = false;
                 return;
             }
@@ -705,6 +708,7 @@ namespace ResturantAndroid
             if (mes != "1" && mes != "EN" && mes != "Par")
             {
                 ShowMessage(mes);
+                busyTas = 0;
                 return;
             }
 
