@@ -270,6 +270,7 @@ namespace ResturantAndroid
                             if (tvCod.Text == etno.Text)
                             {
                                 rowIndex = i;
+                                SelectedTableNo = tvCod.Text;
                                 e.Handled = true;
                                 dview.SetBackgroundColor(new Color(60, 166, 199));
 
@@ -490,6 +491,7 @@ namespace ResturantAndroid
                     if (string.IsNullOrWhiteSpace(SelectedTableNo) || rowIndex == 0)
                     {
                         ShowMessage(MiddleMessage.EmptyTable);
+                        BusyTable = 0;
                         return;
                     }
 
@@ -520,6 +522,7 @@ namespace ResturantAndroid
                             {
                                 ShowMessage(MiddleMessage.FreeTable);
                                 tasfie.Enabled = true;
+                                busyTas = 0;
                                 return;
                             }
 
@@ -576,6 +579,7 @@ namespace ResturantAndroid
             if (string.IsNullOrWhiteSpace(e.RialPrice) || e.RialPrice == "0")
             {
                 ShowMessage(MiddleMessage.PriceInvalid);
+                busyTas = 0;
                 return;
             }
 
@@ -669,6 +673,7 @@ namespace ResturantAndroid
                 });
 
                 builder.Show();
+                busyTas = 0;
                 finishTread = false;
                 return;
             }
@@ -703,6 +708,7 @@ namespace ResturantAndroid
             if (mes != "1" && mes != "EN" && mes != "Par")
             {
                 ShowMessage(mes);
+                busyTas = 0;
                 return;
             }
 
@@ -929,6 +935,7 @@ namespace ResturantAndroid
                             if (iw == 0)
                             {
                                 MizGroup3 = Convert.ToString(readerS["Code"]);
+                                if (string.IsNullOrWhiteSpace(MizGroup)) MizGroup = MizGroup3;
                             }
                             if (iw > 6)
                             {
