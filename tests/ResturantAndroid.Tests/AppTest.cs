@@ -22,6 +22,11 @@ namespace ResturantAndroid.Tests
             AndroidDevice.Reset();
             AndroidDevice.AppAssembly = typeof(Activity1).Assembly;
             foreach (var file in Directory.GetFiles(Files)) File.Delete(file);
+            // A new device runs the app in a new process: the table list's static web-service proxy keeps no
+            // handlers of the screens of an earlier test.
+            var proxy = typeof(ListTable).GetField("tc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (var handlers in proxy.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (handlers.FieldType.Name.EndsWith("CompletedEventHandler")) handlers.SetValue(proxy, null);
             Server = RestaurantServerHost.Start();
             Server.Execute("UPDATE Branch SET LockServerIP = @0", "127.0.0.1:" + Server.LockPort);
         }

@@ -12,15 +12,6 @@ namespace ResturantAndroid.Tests
     /// <summary>A test on the table list: orders put on the server, the rows of the list.</summary>
     public abstract class TableListTest : AppTest
     {
-        /// <summary>A new device runs the app in a new process: the list's static web-service proxy keeps no handlers
-        /// of the screens of an earlier test.</summary>
-        protected TableListTest()
-        {
-            var proxy = typeof(ListTable).GetField("tc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            foreach (var handlers in proxy.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-                if (handlers.FieldType.Name.EndsWith("CompletedEventHandler")) handlers.SetValue(proxy, null);
-        }
-
         /// <summary>Puts an open order of one line (two of item 101) on a table; returns its number.</summary>
         protected long Order(int table, string waiter = "101", int printCount = 0)
         {
