@@ -266,12 +266,22 @@ namespace Android.App
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
 
+        // As on Android: the Back key is tracked on its way down and goes back (finishes) when it comes up.
         public virtual bool OnKeyDown([GeneratedEnum] Keycode keyCode, KeyEvent e)
         {
             if (keyCode != Keycode.Back) return false;
-            Finish();
+            e.StartTracking();
             return true;
         }
+
+        public virtual bool OnKeyUp([GeneratedEnum] Keycode keyCode, KeyEvent e)
+        {
+            if (keyCode != Keycode.Back || !e.IsTracking || e.IsCanceled) return false;
+            OnBackPressed();
+            return true;
+        }
+
+        public virtual void OnBackPressed() => Finish();
 
         public void SetContentView(int layoutResID) => content = LayoutInflater.Inflate(layoutResID, null);
         public void SetContentView(View view) => content = view;

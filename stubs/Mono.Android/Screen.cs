@@ -72,12 +72,19 @@ namespace Android.Host
             return error;
         }
 
-        /// <summary>The Back key: closes an open dialog, else goes to the top activity.</summary>
+        /// <summary>The Back key: closes an open dialog, else goes down to the top activity, and up to it too unless a dialog
+        /// or another activity took the screen meanwhile (then, as on Android, that window gets the key up and ignores it).</summary>
         public static void Back() => AndroidDevice.Loop.Run(() =>
         {
             var dialog = Dialog;
             if (dialog != null) { dialog.Dismiss(); return; }
-            AndroidDevice.Top?.OnKeyDown(Keycode.Back, new KeyEvent(KeyEventActions.Down, Keycode.Back));
+            var top = AndroidDevice.Top;
+            if (top == null) return;
+            var down = new KeyEvent(KeyEventActions.Down, Keycode.Back);
+            int dialogs = AndroidDevice.Dialogs.Count;
+            top.OnKeyDown(Keycode.Back, down);
+            if (AndroidDevice.Dialogs.Count <= dialogs && AndroidDevice.Top == top)
+                top.OnKeyUp(Keycode.Back, new KeyEvent(KeyEventActions.Up, Keycode.Back) { IsTracking = down.IsTracking });
         });
 
         /// <summary>Waits until the app is idle (nothing queued, no web call pending).</summary>

@@ -25,6 +25,9 @@ namespace Android.Views
         public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
+        public bool IsTracking { get; internal set; }
+        public bool IsCanceled => false;
+        public void StartTracking() => IsTracking = true;
     }
 
     public class View : Java.Lang.Object
@@ -429,5 +432,8 @@ namespace Android.Widget
     {
         public Spinner(Context context) : base(context) { }
         public ISpinnerAdapter Adapter { get => (ISpinnerAdapter)RawAdapter; set => RawAdapter = value; }
+        // As on Android, a spinner with items always shows one: a selection left at -1 (no items yet, SetSelection(-1))
+        // becomes the first item at the next layout.
+        public new int SelectedItemPosition => base.SelectedItemPosition < 0 && Adapter?.Count > 0 ? 0 : base.SelectedItemPosition;
     }
 }
