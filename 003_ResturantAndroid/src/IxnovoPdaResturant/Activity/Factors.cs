@@ -2593,6 +2593,7 @@ namespace ResturantAndroid
                             PriceT = null;
                             FoodType = null;
                             IsEdit = null;
+                            FactorNum = "0";
                             break;
                         case "2":
                             AlertDialog.Builder alert2 = new AlertDialog.Builder(this);
