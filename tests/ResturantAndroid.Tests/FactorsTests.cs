@@ -62,10 +62,11 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
-        public void AnOwnOrderOpensWithItsLinesCustomerAndTotal()
+        public void AnOwnOrderOpensWithItsLinesCustomerTotalAndReservation()
         {
             Order(2, "101", 0, "101:2", "201:1");
             Server.Execute("update Factor set CusCode='1001', CusName='رضا محمدی', Nafarat='3'");
+            Server.Execute("update Miz set Reserved=1 where Code=2");
             BehindTheLock();
             Open(2);
             Assert.Equal(Kabab + " 2 | " + Doogh + " 1", Lines);
@@ -73,6 +74,7 @@ namespace ResturantAndroid.Tests
             Assert.Equal("رضا محمدی", Text("cuname"));
             Assert.Equal("3", Text("nafarsize"));
             Assert.True(View<Button>("btnplus").Enabled);
+            Assert.Equal("ميز رزو شده است", Text("lblerror"));
             Assert.Null(DialogMessage);
             Assert.Equal(12, View<Spinner>("restabspinner").Adapter.Count);
         }
