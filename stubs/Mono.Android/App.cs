@@ -24,7 +24,6 @@ namespace Android.Content
         public virtual AssetManager Assets => AssetManager.Instance;
         public virtual Resources Resources => Resources.System;
         public virtual PackageManager PackageManager => PackageManager.Instance;
-        public virtual Context ApplicationContext => Android.App.Application.Context;
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
@@ -68,12 +67,10 @@ namespace Android.Content
         public string Package { get; private set; }
         public ActivityFlags Flags { get; private set; }
         public Type ComponentType { get; private set; }
-        public ICollection<string> Categories => categories;
         public Bundle Extras => extras;
 
         public Intent SetClass(Context packageContext, Type type) { ComponentType = type; return this; }
         internal Intent SetClassName(Type type) { ComponentType = type; return this; }
-        public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetPackage(string packageName) { Package = packageName; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
@@ -91,10 +88,7 @@ namespace Android.Content
 
         public bool HasExtra(string name) => extras != null && extras.ContainsKey(name);
         public string GetStringExtra(string name) => extras?.GetString(name);
-        public int GetIntExtra(string name, int defaultValue) => extras != null && extras.Get(name) is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => extras != null && extras.Get(name) is bool b ? b : defaultValue;
         public byte[] GetByteArrayExtra(string name) => extras?.Get(name) as byte[];
-        public Bundle GetBundleExtra(string name) => extras?.Get(name) as Bundle;
 
         public override string ToString() => "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Package != null ? "pkg=" + Package + " " : "") + (ComponentType != null ? "cmp=" + ComponentType.Name + " " : "") + "}";
     }
@@ -107,11 +101,7 @@ namespace Android.Content.PM
     public enum Permission { Denied = -1, Granted = 0 }
     [Flags] public enum PackageInfoFlags { Activities = 1 }
 
-    public class PackageInfo : Java.Lang.Object
-    {
-        public string PackageName { get; internal set; }
-        public string VersionName { get; internal set; }
-    }
+    public class PackageInfo : Java.Lang.Object { }
 
     public class ResolveInfo : Java.Lang.Object { }
 
@@ -128,7 +118,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             var app = AndroidDevice.InstalledApps.FirstOrDefault(a => a.Package == packageName) ?? throw new NameNotFoundException(packageName);
-            return new PackageInfo { PackageName = app.Package, VersionName = "1.0" };
+            return new PackageInfo();
         }
 
         public Intent GetLaunchIntentForPackage(string packageName)
@@ -159,19 +149,11 @@ namespace Android.OS
         public bool ContainsKey(string key) => values.ContainsKey(key);
         public void PutString(string key, string value) => Put(key, value);
         public string GetString(string key) => Get(key)?.ToString();
-        public void PutInt(string key, int value) => Put(key, value);
-        public int GetInt(string key) => Get(key) is int i ? i : 0;
-    }
-
-    public class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get; } = new Looper();
     }
 
     public class Handler : Java.Lang.Object
     {
         public Handler() { }
-        public Handler(Looper looper) { }
         public bool Post(Action action) { AndroidDevice.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis)
         {
@@ -223,8 +205,6 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
-        public string Theme { get; set; }
-        public string Icon { get; set; }
     }
 
     public class Application : ContextWrapper
@@ -349,7 +329,6 @@ namespace Android.App
             public Builder SetTitle(string title) { dialog.Title = title; return this; }
             public Builder SetMessage(string message) { dialog.Message = message; return this; }
             public Builder SetIcon(int iconId) => this;
-            public Builder SetCancelable(bool cancelable) => this;
             Builder Button(string which, string text, EventHandler<DialogClickEventArgs> handler)
             {
                 dialog.Buttons[which] = Tuple.Create(text, handler);

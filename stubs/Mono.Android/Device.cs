@@ -142,7 +142,7 @@ namespace Android.Host
         /// <summary>Gives the device a bonded Bluetooth device (e.g. a printer named SPP-R200 or WOOSIM).</summary>
         public static BluetoothDevice AddBluetoothDevice(string name)
         {
-            var device = new BluetoothDevice(name, "00:11:22:33:44:" + (BondedDevices.Count + 10).ToString("X2"));
+            var device = new BluetoothDevice(name);
             BondedDevices.Add(device);
             return device;
         }

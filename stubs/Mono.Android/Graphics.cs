@@ -25,20 +25,10 @@ namespace Android.Graphics
         public static Color Black => new Color(0, 0, 0);
         public static Color White => new Color(255, 255, 255);
         public static Color Gray => new Color(136, 136, 136);
-        public static Color Red => new Color(255, 0, 0);
-        public static Color Green => new Color(0, 255, 0);
-        public static Color Blue => new Color(0, 0, 255);
-        public static Color Transparent => new Color(0, 0, 0, 0);
         public override string ToString() => $"#{A:X2}{R:X2}{G:X2}{B:X2}";
     }
 
-    public class Point : Java.Lang.Object
-    {
-        public Point() { }
-        public Point(int x, int y) { X = x; Y = y; }
-        public int X { get; set; }
-        public int Y { get; set; }
-    }
+    public class Point : Java.Lang.Object { }
 
     public class Typeface : Java.Lang.Object
     {
@@ -62,7 +52,6 @@ namespace Android.Graphics
         public Paint() { }
         public float TextSize { get; set; }
         public Color Color { get; set; }
-        public bool AntiAlias { get; set; }
         public Typeface Typeface { get; set; }
         public Typeface SetTypeface(Typeface typeface) => Typeface = typeface;
     }
@@ -73,7 +62,6 @@ namespace Android.Graphics
 
         public int Width { get; }
         public int Height { get; }
-        public bool IsRecycled { get; private set; }
         /// <summary>The lines of text drawn on it, in order.</summary>
         public List<string> Text { get; } = new List<string>();
 
@@ -102,7 +90,7 @@ namespace Android.Graphics
         internal static Bitmap Sized(int width, int height) => new Bitmap(width, height);
 
         public void EraseColor(int color) { }
-        public void Recycle() => IsRecycled = true;
+        public void Recycle() { }
 
         /// <summary>Writes the bitmap as a blank (white) PNG of its size.</summary>
         public bool Compress(CompressFormat format, int quality, Stream stream)
@@ -158,7 +146,6 @@ namespace Android.Graphics
         {
             CompressFormat() { }
             public static CompressFormat Png { get; } = new CompressFormat();
-            public static CompressFormat Jpeg { get; } = new CompressFormat();
         }
     }
 
@@ -169,7 +156,6 @@ namespace Android.Graphics
             public bool InJustDecodeBounds { get; set; }
             public bool InPurgeable { get; set; }
             public bool InDither { get; set; }
-            public int InSampleSize { get; set; }
             public Bitmap.Config InPreferredConfig { get; set; }
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }
@@ -212,7 +198,6 @@ namespace Android.Graphics
         public Canvas(Bitmap bitmap) { this.bitmap = bitmap; }
         public void DrawText(string text, float x, float y, Paint paint) => bitmap?.Text.Add(text);
         public void DrawBitmap(Bitmap source, float left, float top, Paint paint) => bitmap?.Text.AddRange(source.Text);
-        public void DrawColor(Color color) { }
     }
 }
 
@@ -228,19 +213,13 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 1f;
-        public float ScaledDensity { get; set; } = 1f;
-        public int DensityDpi { get; set; } = 160;
         public int WidthPixels { get; set; } = 480;
         public int HeightPixels { get; set; } = 800;
-        public float Xdpi { get; set; } = 160f;
-        public float Ydpi { get; set; } = 160f;
     }
 
     public static class Log
     {
         public static int Debug(string tag, string msg) { System.Diagnostics.Debug.WriteLine(tag + ": " + msg); return 0; }
-        public static int Info(string tag, string msg) => Debug(tag, msg);
-        public static int Warn(string tag, string msg) => Debug(tag, msg);
         public static int Error(string tag, string msg) => Debug(tag, msg);
     }
 }

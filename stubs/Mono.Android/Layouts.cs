@@ -18,7 +18,6 @@ namespace Android
         public sealed class Layout
         {
             public const int SimpleListItem1 = 17367043;
-            public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
 
@@ -73,7 +72,7 @@ namespace Android.Host
 
         internal static View Inflate(int layout, Context context)
         {
-            if (layout == Resource.Layout.SimpleListItem1 || layout == Resource.Layout.SimpleSpinnerItem || layout == Resource.Layout.SimpleSpinnerDropDownItem)
+            if (layout == Resource.Layout.SimpleListItem1 || layout == Resource.Layout.SimpleSpinnerDropDownItem)
                 return new TextView(context) { Id = Resource.Id.Text1 };
             var name = Name("Layout", layout) ?? throw new Content.Res.Resources.NotFoundException("Resource ID #0x" + layout.ToString("x"));
             using (var stream = AndroidDevice.AppAssembly.GetManifestResourceStream("layout/" + name + ".xml")

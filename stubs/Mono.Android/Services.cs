@@ -14,7 +14,6 @@ namespace Android.Net
     public class NetworkInfo : Java.Lang.Object
     {
         public bool IsConnected => AndroidDevice.NetworkConnected && AndroidDevice.WifiEnabled;
-        public string TypeName => "WIFI";
     }
 
     public class ConnectivityManager : Java.Lang.Object
@@ -56,7 +55,6 @@ namespace Android.Bluetooth
         BluetoothAdapter() { }
         public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter();
         public bool IsEnabled => AndroidDevice.BluetoothEnabled;
-        public bool Enable() { AndroidDevice.BluetoothEnabled = true; return true; }
         public ICollection<BluetoothDevice> BondedDevices => AndroidDevice.BluetoothEnabled ? AndroidDevice.BondedDevices.ToList() : new List<BluetoothDevice>();
     }
 
@@ -65,9 +63,8 @@ namespace Android.Bluetooth
     {
         readonly MemoryStream received = new MemoryStream();
 
-        internal BluetoothDevice(string name, string address) { Name = name; Address = address; }
+        internal BluetoothDevice(string name) { Name = name; }
         public string Name { get; }
-        public string Address { get; }
 
         public byte[] Received { get { lock (received) return received.ToArray(); } }
 
@@ -81,7 +78,6 @@ namespace Android.Bluetooth
         }
 
         public BluetoothSocket CreateInsecureRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
-        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(this);
     }
 
     public sealed class BluetoothSocket : Java.Lang.Object
@@ -205,9 +201,7 @@ namespace Org.Json
         public JSONObject Put(string name, int value) { json[name] = value; return this; }
         public JSONObject Put(string name, bool value) { json[name] = value; return this; }
         public JSONObject Put(string name, Java.Lang.Object value) { json[name] = value?.ToString(); return this; }
-        public bool Has(string name) => json[name] != null;
         public string GetString(string name) => json[name]?.ToString() ?? throw new JSONException("No value for " + name);
-        public string OptString(string name) => json[name]?.ToString() ?? "";
         public override string ToString() => json.ToString(Newtonsoft.Json.Formatting.None);
     }
 }

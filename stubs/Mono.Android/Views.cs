@@ -44,15 +44,11 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
-        public bool Focusable { get; set; } = true;
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public ViewGroup Parent { get; internal set; }
         public Color BackgroundColor { get; private set; }
-        public int BackgroundResource { get; private set; }
         public IBinder WindowToken { get; } = new Token();
-        public int ScrollX { get; protected set; }
         public int ScrollY { get; protected set; }
-        public object Tag { get; set; }
 
         /// <summary>The size as laid out: what was set, else the fixed size of its layout parameters.</summary>
         public int Width => width > 0 ? width : Math.Max(0, LayoutParameters?.Width ?? 0);
@@ -80,8 +76,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         public void SetBackgroundColor(Color color) => BackgroundColor = color;
-        public void SetBackgroundResource(int resid) => BackgroundResource = resid;
-        public void SetPadding(int left, int top, int right, int bottom) { }
+        public void SetBackgroundResource(int resid) { }
         public bool RequestFocus() => true;
         /// <summary>An exact spec gives the size; else the size the view asks for, at most the spec's when AT_MOST.</summary>
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
@@ -161,7 +156,6 @@ namespace Android.Views
             if (index < 0) children.Add(child); else children.Insert(index, child);
             child.Parent = this;
         }
-        public void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
         public void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }
 
         public override View FindViewById(int id)
@@ -178,7 +172,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public int Width { get; set; }
@@ -190,9 +183,6 @@ namespace Android.Views
             public MarginLayoutParams(int width, int height) : base(width, height) { }
             public int LeftMargin { get; set; }
             public int RightMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 
@@ -207,7 +197,6 @@ namespace Android.Views
     {
         readonly Context context;
         public LayoutInflater(Context context) { this.context = context; }
-        public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
@@ -252,19 +241,15 @@ namespace Android.Widget
         public virtual string Text { get; set; } = "";
         public Typeface Typeface { get; private set; }
         public float TextSize { get; private set; }
-        public Color CurrentTextColor { get; private set; }
         public GravityFlags Gravity { get; set; }
-        public string Hint { get; set; }
 
         public void SetTypeface(Typeface tf) => Typeface = tf;
         public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
         public void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
-        public void SetTextColor(Color color) => CurrentTextColor = color;
+        public void SetTextColor(Color color) { }
         public void SetHeight(int pixels) => SetSize(-1, pixels);
         public void SetWidth(int pixels) => SetSize(pixels, -1);
         public void SetMaxLines(int maxLines) { }
-        public void SetSingleLine(bool singleLine) { }
-        public void SetText(string text, BufferType type) => Text = text;
 
         /// <summary>Its lines of text, at about 0.6 of the text size a character and 1.3 a line (14 when not set).</summary>
         internal override Tuple<int, int> Content()
@@ -286,8 +271,6 @@ namespace Android.Widget
             EditorAction?.Invoke(this, e);
             return e.Handled;
         }
-
-        public enum BufferType { Normal, Spannable, Editable }
 
         public class EditorActionEventArgs : EventArgs
         {
@@ -333,9 +316,8 @@ namespace Android.Widget
     {
         public ImageView(Context context) : base(context) { }
         public int ImageResource { get; private set; }
-        public Bitmap ImageBitmap { get; private set; }
-        public void SetImageResource(int resId) { ImageResource = resId; ImageBitmap = null; }
-        public void SetImageBitmap(Bitmap bm) { ImageBitmap = bm; ImageResource = 0; }
+        public void SetImageResource(int resId) => ImageResource = resId;
+        public void SetImageBitmap(Bitmap bm) => ImageResource = 0;
         public void SetAdjustViewBounds(bool adjustViewBounds) { }
     }
 
@@ -393,7 +375,7 @@ namespace Android.Widget
             if (ChildCount > 0) throw new Java.Lang.IllegalStateException(GetType().Name + " can host only one direct child");
             base.AddView(child, index);
         }
-        public void ScrollTo(int x, int y) { ScrollX = x; ScrollY = y; }
+        public void ScrollTo(int x, int y) => ScrollY = y;
     }
 
     public class HorizontalScrollView : ScrollView { public HorizontalScrollView(Context context) : base(context) { } }
@@ -413,7 +395,6 @@ namespace Android.Widget
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
-        public void NotifyDataSetChanged() { }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
@@ -467,22 +448,7 @@ namespace Android.Widget
             set { adapter = value; SelectedItemPosition = value != null && value.Count > 0 ? 0 : -1; }
         }
 
-        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-        public void SetSelection(int position)
-        {
-            SelectedItemPosition = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, position));
-        }
-
-        public class ItemSelectedEventArgs : EventArgs
-        {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
-            public int Position { get; }
-            public long Id { get; }
-        }
+        public void SetSelection(int position) => SelectedItemPosition = position;
     }
 
     public class Spinner : AdapterView

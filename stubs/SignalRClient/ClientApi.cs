@@ -34,6 +34,7 @@ namespace SignalRClient
         /// <summary>Closes the connection to the lock server, if one is open.</summary>
         public static Task CloseAsync()
         {
+            if (connectedTo != null) ServicePointManager.FindServicePoint(new Uri("http://" + connectedTo + "/")).CloseConnectionGroup(null);
             connectedTo = null;
             return Task.FromResult(0);
         }
