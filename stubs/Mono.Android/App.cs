@@ -284,6 +284,12 @@ namespace Android.App
             finishing = true;
             AndroidDevice.Finish(this);
         }
+
+        /// <summary>Finishes this activity and every one below it in the app's task.</summary>
+        public void FinishAffinity()
+        {
+            for (int i = AndroidDevice.Stack.IndexOf(this); i >= 0; i--) AndroidDevice.Stack[i].Finish();
+        }
     }
 
     public class DialogClickEventArgs : EventArgs

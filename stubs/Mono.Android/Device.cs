@@ -199,7 +199,7 @@ namespace Android.Host
                 Stack.Remove(activity);
                 Dialogs.RemoveAll(d => d.Context == activity);
                 var top = Top;
-                if (wasTop && top != null && !AtHome)
+                if (wasTop && top != null && !AtHome && !top.IsFinishing)
                 {
                     if (activity.Caller == top && activity.RequestCode >= 0)
                         top.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);

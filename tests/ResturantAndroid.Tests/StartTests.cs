@@ -72,12 +72,14 @@ namespace ResturantAndroid.Tests
             Assert.True(AndroidDevice.WifiEnabled);
         }
 
-        [Fact]
-        public void ExitEndsTheApp()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExitAndTheBackKeyCloseTheApp(bool backKey)
         {
             Launch();
-            Click("btnexit");
-            Assert.Equal("Exception: Exit", AndroidDevice.Stopped);
+            if (backKey) { Screen.Back(); Assert.True(Screen.WaitIdle()); } else Click("btnexit");
+            Assert.Null(AndroidDevice.Stopped);
             Assert.Null(AndroidDevice.Top);
         }
     }

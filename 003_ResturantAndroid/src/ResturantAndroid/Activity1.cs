@@ -277,7 +277,8 @@ namespace ResturantAndroid
             if (keyCode == Keycode.Back)
             {
                 ClientApi.CloseAsync();
-                throw new Exception("Exit");
+                FinishAffinity();
+                return true;
             }
 
             return base.OnKeyDown(keyCode, e);
@@ -285,7 +286,7 @@ namespace ResturantAndroid
         void buttonexit_Click(object sender, EventArgs e)
         {
             ClientApi.CloseAsync();
-            throw new Exception("Exit");
+            FinishAffinity();
         }
 
         async void buttonok_Click(object sender, EventArgs e)
