@@ -65,6 +65,10 @@ namespace Android.Bluetooth
 
         internal BluetoothDevice(string name) { Name = name; }
         public string Name { get; }
+        /// <summary>Off or out of range, a connect to it fails.</summary>
+        public bool PoweredOn { get; set; } = true;
+        /// <summary>A printer takes one connection at a time: the socket open to it.</summary>
+        internal BluetoothSocket Connection;
 
         public byte[] Received { get { lock (received) return received.ToArray(); } }
 
@@ -98,11 +102,18 @@ namespace Android.Bluetooth
 
         public void Connect()
         {
-            if (!AndroidDevice.BluetoothEnabled || !AndroidDevice.BondedDevices.Contains(RemoteDevice)) throw new Java.IO.IOException("read failed, socket might closed or timeout");
+            if (!AndroidDevice.BluetoothEnabled || !AndroidDevice.BondedDevices.Contains(RemoteDevice) || !RemoteDevice.PoweredOn || RemoteDevice.Connection != null)
+                throw new Java.IO.IOException("read failed, socket might closed or timeout");
             IsConnected = true;
+            RemoteDevice.Connection = this;
         }
 
-        public void Close() { IsConnected = false; closed.Set(); }
+        public void Close()
+        {
+            if (RemoteDevice.Connection == this) RemoteDevice.Connection = null;
+            IsConnected = false;
+            closed.Set();
+        }
         public override void Dispose() => Close();
 
         abstract class SocketStream : Stream
@@ -125,11 +136,6 @@ namespace Android.Bluetooth
             public override bool CanWrite => true;
             public override int Read(byte[] buffer, int offset, int count) => throw new NotSupportedException();
             public override void Write(byte[] buffer, int offset, int count) { CheckConnected(); Socket.RemoteDevice.Receive(buffer, offset, count); }
-            public override System.Threading.Tasks.Task WriteAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
-            {
-                Write(buffer, offset, count);
-                return System.Threading.Tasks.Task.FromResult(0);
-            }
         }
 
         /// <summary>A printer sends nothing back: a read waits until the socket is closed.</summary>

@@ -52,6 +52,10 @@ namespace ResturantAndroid.Tests
         public void PrintingAtTheServerMarksTheOrderPrintedAndTheTableOpensAsPrinted()
         {
             OpenTheBill();
+            AndroidDevice.NetworkConnected = false;
+            Click("bNewTab_table");
+            Assert.Equal("PrintTable", Activity);
+            AndroidDevice.NetworkConnected = true;
             Click("bNewTab_table");
             Assert.Equal("ListTable", Activity);
             Assert.Equal(1L, Server.Query("select PrintCount from Factor where Num=5")[0][0]);
@@ -64,7 +68,9 @@ namespace ResturantAndroid.Tests
         [Fact]
         public void SettlePrintSendsTheBillToAnSppPrinterInItsCodePage()
         {
+            AndroidDevice.AddBluetoothDevice("JBL");
             var printer = AndroidDevice.AddBluetoothDevice("SPP-R200");
+            Server.Execute("update Kala set Name='غذا' where Code=201");
             OpenTheBill();
             Click("bNewTab_TasfieHesab");
             Assert.Equal("ListTable", Activity);
@@ -74,6 +80,8 @@ namespace ResturantAndroid.Tests
             // The Service row's header رستوران نمونه, right to left, in the printer's contextual code page.
             var header = new byte[] { 0xF9, 0xF7, 0xF8, 0xF5, 0xF7, 0x20, 0xF6, 0x90, 0xA4, 0xF8, 0x97, 0xA8, 0xA4, 0x0A };
             Assert.Contains(Encoding.GetEncoding("ISO-8859-1").GetString(header), latin);
+            // غذا: the alef after ذ, which joins nothing after it, stands alone (0x90), not in its final form (0x91).
+            Assert.Contains("\x90\xA3", latin);
         }
 
         [Fact]
@@ -85,6 +93,26 @@ namespace ResturantAndroid.Tests
             Assert.Equal("ListTable", Activity);
             var text = Encoding.UTF8.GetString(printer.Received);
             Assert.All(Amounts.Concat(new[] { "رستوران نمونه", "چلو کباب کوبیده", "دوغ", "021-12345678" }), a => Assert.Contains(a, text));
+        }
+
+        [Fact]
+        public void AWoosimPrinterOffOrABillItCannotFormatLeavesThePrinterFreeForTheNextBill()
+        {
+            var printer = AndroidDevice.AddBluetoothDevice("WOOSIM");
+            printer.PoweredOn = false;
+            OpenTheBill();
+            Click("bNewTab_TasfieHesab");
+            Assert.Null(AndroidDevice.Stopped);
+            Assert.Equal("ListTable", Activity);
+            printer.PoweredOn = true;
+            foreach (var quantity in new[] { 1.5, 1 }) // a half portion: the 8 cm layout divides by a whole quantity
+            {
+                Server.Execute("update FactorLine set Ted=@0 where Code=201", quantity);
+                Click("hScrollView/2");
+                Click("tvState");
+                Click("bNewTab_TasfieHesab");
+                Assert.Equal(quantity == 1, Encoding.UTF8.GetString(printer.Received).Contains("021-12345678"));
+            }
         }
 
         [Fact]

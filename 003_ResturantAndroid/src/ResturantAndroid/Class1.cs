@@ -311,7 +311,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                 }
                 else if (tStr != "")
                 {
-                    outStr = outStr.Replace(outStr.Substring(stpos, cnt), tStr);
+                    outStr = outStr.Remove(stpos, cnt).Insert(stpos, tStr);
                     tStr = "";
                     stpos = 0;
                     cnt = 0;
@@ -321,7 +321,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
 
             if (tStr != "")
             {
-                outStr = outStr.Replace(outStr.Substring(stpos, cnt), tStr);
+                outStr = outStr.Remove(stpos, cnt).Insert(stpos, tStr);
                 tStr = "";
                 stpos = 0;
                 cnt = 0;
@@ -1468,7 +1468,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                 RetVal = true;
             else if (Chr == (char)(1583))
                 RetVal = true;
-            else if (Chr == (char)(25136))
+            else if (Chr == (char)(1584))
                 RetVal = true;
             else if (Chr == (char)(1585))
                 RetVal = true;
@@ -2241,12 +2241,12 @@ string PDAShowPrice,string PrintPSalon)
             options.InDither = false;
             options.InPreferredConfig = Android.Graphics.Bitmap.Config.Argb8888;
             Android.Graphics.Bitmap.Config conf = Android.Graphics.Bitmap.Config.Argb8888; // see other conf types
-            bitmap = Android.Graphics.Bitmap.CreateBitmap(384, 2000, conf); // this creates a MUTABLE bitmap
+            string[] split = receipt.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            bitmap = Android.Graphics.Bitmap.CreateBitmap(384, Math.Max(2000, 30 * (split.Length + 1)), conf); // this creates a MUTABLE bitmap
             string color = "FFFFFFFF";
             bitmap.EraseColor(System.Convert.ToInt32(color, 16));
             Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(bitmap);
 
-            string[] split = receipt.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None);
             int y = 30;
             for (int k = 0; k < split.Length; k++)
             {

@@ -87,6 +87,7 @@ namespace ResturantAndroid
 
                 if (!chkWiFiState())
                 {
+                    finishTread = true;
                     return;
                 }
                 else
@@ -111,6 +112,7 @@ namespace ResturantAndroid
 
                 if (!chkWiFiState())
                 {
+                    finishTread = true;
                     return;
                 }
                 else
@@ -341,13 +343,13 @@ namespace ResturantAndroid
                 int typeDvice = -1;
                 foreach (BluetoothDevice dv in bondedDevices)
                 {
-                    if (dv != null && dv.Name.Substring(0, 3).ToUpper() == "SPP")
+                    if (dv != null && dv.Name.ToUpper().StartsWith("SPP"))
                     {
                         device = dv;
                         typeDvice = 1;
                         break;
                     }
-                    else if (dv.Name.Substring(0, 6).ToUpper() == "WOOSIM")
+                    else if (dv.Name.ToUpper().StartsWith("WOOSIM"))
                     {
                         device = dv;
                         typeDvice = 2;

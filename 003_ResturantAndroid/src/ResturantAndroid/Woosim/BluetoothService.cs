@@ -154,12 +154,13 @@ namespace ResturantAndroid.Woosim
 
                 WriteMemoryStream(ms, fp.FeedLines(2));
                 WriteMemoryStream(ms, Cmd.WoosimCmd.printData());
-                WriteComm(ms.ToArray());
+                await WriteComm(ms.ToArray());
                 disconnBTDevice();
 
             }
             catch (Exception e)
             {
+                disconnBTDevice();
             }
 
 
@@ -279,11 +280,12 @@ namespace ResturantAndroid.Woosim
 
                 WriteMemoryStream(ms, fp.FeedLines(2));
                 WriteMemoryStream(ms, Cmd.WoosimCmd.printData());
-                WriteComm(ms.ToArray());
+                await WriteComm(ms.ToArray());
                 disconnBTDevice();
             }
             catch (Exception e)
             {
+                disconnBTDevice();
             }
 
 
@@ -295,7 +297,14 @@ namespace ResturantAndroid.Woosim
             if (btSocket.IsConnected)
                 btSocket.Close();
 
-            btSocket.Connect();
+            try
+            {
+                btSocket.Connect();
+            }
+            catch (Java.IO.IOException)
+            {
+                return false;
+            }
 
             if (btSocket.IsConnected)
             {
@@ -370,7 +379,7 @@ namespace ResturantAndroid.Woosim
         {
             Task task = Task.Run(() => outStream.WriteByte(data));
         }
-        public async void WriteComm(byte[] data)
+        public async Task WriteComm(byte[] data)
         {
             await outStream.WriteAsync(data, 0, data.Length);
         }
