@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
@@ -194,8 +195,10 @@ namespace ResturantAndroid.Tests
             Assert.Equal("میز 1", names[0]);
             Assert.DoesNotContain("میز 3", names);
             Assert.Null(Screen.Select("restabspinner", names.IndexOf("میز 4")));
+            Server.Execute("update Miz set Reserved=1 where Code=4");
             Click("btnresetmiz");
             Assert.Equal("میز 4", Text("mizName"));
+            Assert.Equal("ميز رزو شده است", Text("lblerror"));
             Click(Item(0));
             Click("btnsave");
             Assert.Equal(4L, Server.Query("select Miz from Factor where Garson='101'")[0][0]);
@@ -245,6 +248,27 @@ namespace ResturantAndroid.Tests
             Click("btnsave");
             Assert.Equal(saved ? null : "موجودی کالای " + Ghormeh + " به تعداد -1 منفی شده است ", DialogMessage);
             Assert.Equal(saved ? "3" : "", Saved("l.Ted"));
+        }
+
+        [Fact]
+        public void EachSaveAfterARefusalIsAnsweredOnce()
+        {
+            Server.Execute("update Service set HasCheckAmount='1', Bijak='2'");
+            var printer = AndroidDevice.AddBluetoothDevice("SPP-R200");
+            BehindTheLock();
+            Open(1);
+            for (int i = 0; i < 3; i++) Click(Item(2));
+            Click("btnsave");
+            PressDialog("positive"); // the stock check's refusal
+            Server.Execute("update Kala set Stock=10");
+            Server.Execute("insert into Factor(Branch,Miz,Garson) values(1,1,'102')");
+            Click("btnsave");
+            Assert.Equal("میز، قبلا اشغال شده است", DialogMessage);
+            PressDialog("neutral");
+            Server.Execute("delete from Factor");
+            Click("btnsavetemp");
+            Assert.Equal("ListTable", Activity);
+            Assert.Single(Regex.Matches(Encoding.ASCII.GetString(printer.Received), "021-12345678").Cast<Match>());
         }
 
         [Fact]

@@ -1047,6 +1047,7 @@ namespace ResturantAndroid
                 Spinner s1 = (Spinner)FindViewById(Resource.Id.restabspinner);
                 TableNo = DBMIZCode[s1.SelectedItemPosition];
 
+                chkReservation(TableNo);
                 finishTread = false;
                 tc.retMizNameAsync(ResturantAndroid.Common.ShareData.Setting.BranchCode, TableNo);
                 tc.retMizNameCompleted += tc_retMizName;
@@ -1054,7 +1055,6 @@ namespace ResturantAndroid
                 TextView texterror = (TextView)FindViewById(Resource.Id.lblerror);
                 texterror.Text = "";
 
-                chkReservation(TableNo);
                 IsRun = false;
                 ToastMessage(Common.MiddleMessage.Saved);
             };
@@ -3336,6 +3336,7 @@ namespace ResturantAndroid
                         TableNo = "";
                     }
                     tc.saveFactorAsync(ResturantAndroid.Common.ShareData.Setting.BranchCode, kd, FactorNum, TableNo, userId, txtcucode.Text, txtnafarat.Text, txtcuname.Text, txtresdesc1.Text, SalaonRecordId, "1", Code, Ted, NameT, CodeT, PriceT, Pr, null, "", 0);
+                    tc.saveFactorCompleted -= tc_saveFactorCompleted;
                     tc.saveFactorCompleted += tc_saveFactorCompleted;
                     IsRun = false;
                 });
@@ -3388,6 +3389,7 @@ namespace ResturantAndroid
                 ShowMessageCounter = 0;
                 String[] Ted1 = retTedad();
                 tc.CheckAmountAllAsync(compName, ResturantAndroid.Common.ShareData.Setting.BranchCode, FactorNum == null ? "0" : FactorNum, Code, Ted, null, null, null);
+                tc.CheckAmountAllCompleted -= tc_CheckAmount;
                 tc.CheckAmountAllCompleted += tc_CheckAmount;
             }
             catch (Exception ex)
@@ -3431,6 +3433,7 @@ namespace ResturantAndroid
                 TableNo = "";
             }
             tc.saveFactorAsync(ResturantAndroid.Common.ShareData.Setting.BranchCode, kd, FactorNum, TableNo, userId, txtcucode.Text, txtnafarat.Text, txtcuname.Text, txtresdesc1.Text, SalaonRecordId, "3", Code, Ted, NameT, CodeT, PriceT, Pr, null, "", 0);
+            tc.saveFactorCompleted -= tc_saveFactorCompleted;
             tc.saveFactorCompleted += tc_saveFactorCompleted;
             IsRun = false;
         }
