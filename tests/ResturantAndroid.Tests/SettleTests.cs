@@ -44,6 +44,12 @@ namespace ResturantAndroid.Tests
 
         void Settle(int row) { SelectTable(row); Click("tasfie"); }
 
+        /// <summary>Makes the order's receipt longer than a page of 2000 pixels: 70 more lines at no charge.</summary>
+        void Lengthen(long no)
+        {
+            for (int row = 1; row <= 70; row++) Server.Execute("INSERT INTO FactorLine VALUES(@0,@1,201,1,0,'1','','',0)", no, row);
+        }
+
         [Theory]
         [InlineData(0, "1234", ViewStates.Visible)] // Tasfie IXNOVO
         [InlineData(1, "1111", ViewStates.Gone)]
@@ -69,18 +75,40 @@ namespace ResturantAndroid.Tests
         [InlineData(1, MiddleMessage.FreeTable)]
         [InlineData(3, MiddleMessage.PriceInvalid)] // an order of price 0
         [InlineData(4, "فاکتور مورد نظر در حال پردازش می باشد")] // a temporary order
+        [InlineData(5, "فاکتوری صادر نشده است")] // settled at the cash desk since the list was loaded
         public void ARefusedSettleSettlesNothingAndAnotherCanBeSettled(int table, string message)
         {
             long no = Order(2);
             Server.Execute("UPDATE FactorLine SET Price = 0 WHERE Factor = @0", Order(3));
             Server.Execute("UPDATE Factor SET FlagPda = '3' WHERE Num = @0", Order(4));
+            long closed = Order(5);
             BehindTheLock();
+            Server.Execute("UPDATE Factor SET Closed = 1 WHERE Num = @0", closed);
             Settle(table);
             Assert.Equal(message, DialogMessage);
             PressDialog("positive");
+            Click("Miz2");
+            Assert.Equal(4, Rows);
+            Click("Miz1");
             Settle(2);
-            Assert.Equal(1L, Server.Query("SELECT count(*) FROM Factor WHERE Closed = 1")[0][0]);
+            Assert.Equal(1L, Server.Query("SELECT count(*) FROM Factor WHERE Closed = 1 AND Num <> @0", closed)[0][0]);
             Assert.Equal(1L, Settled(no)[0]);
+        }
+
+        [Fact]
+        public void AfterLoggingOutAndInAgainASettleFreesTheTableOnTheNewList()
+        {
+            Order(2);
+            long no = Order(3);
+            BehindTheLock();
+            Settle(2);
+            Click("tvExit");
+            PressDialog("positive");
+            Assert.Equal("Activity1", Activity);
+            BehindTheLock();
+            Settle(3);
+            Assert.Equal(1L, Settled(no)[0]);
+            Assert.Equal("", Row(3, 0));
         }
 
         [Theory]
@@ -125,6 +153,7 @@ namespace ResturantAndroid.Tests
                 var data = new Intent().PutExtra("action", action).PutExtra("errorDescription", error);
                 return Tuple.Create((Result)(action == "Print" ? 5 : code), data);
             });
+            Lengthen(no);
             BehindTheLock();
             Settle(2);
             Assert.Equal("1079100 " + no, purchase);
@@ -146,6 +175,7 @@ namespace ResturantAndroid.Tests
                 charged = new JSONObject(intent.Extras.GetString("Data")).GetString("Amount");
                 return Tuple.Create(Result.Ok, new Intent().PutExtra("Result", "{\"Status\":\"OK\",\"Description\":\"\"}"));
             });
+            Lengthen(no);
             BehindTheLock();
             SavePaymentCode(6);
             Settle(2);

@@ -120,6 +120,7 @@ namespace ResturantAndroid
 
                     tc.savePriceFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1], 
                         factoramount, ShareData.Setting.PosCode, fTraceNo, "", "تراکنش موفق", fMerchantID, fTerminalID);
+                    tc.savePriceFactorCompleted -= tc_savePriceFactorTosan;
                     tc.savePriceFactorCompleted += tc_savePriceFactorTosan;
 
                 }
@@ -346,6 +347,7 @@ namespace ResturantAndroid
                         Miz7.Visibility = ViewStates.Invisible;
 
                         tc.retTableGarsonAsync(ShareData.Setting.BranchCode, MizGroup, null, null, null, null, null, null, null, null, null, null, null);
+                        tc.retTableGarsonCompleted -= tc_retTableGarson;
                         tc.retTableGarsonCompleted += tc_retTableGarson;
                     }
 
@@ -359,6 +361,7 @@ namespace ResturantAndroid
                 {
                     HasfactorShow = 0;
                     tc.firstFireAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1]);
+                    tc.firstFireCompleted -= tc_firstFire;
                     tc.firstFireCompleted += tc_firstFire;
                 };
 
@@ -505,6 +508,7 @@ namespace ResturantAndroid
                     HasfactorShow = 0;
 
                     tc.IsNewFactorAsync(ShareData.Setting.BranchCode, SelectedTableNo.Replace(".", ""), null, null, null);
+                    tc.IsNewFactorCompleted -= tc_InNewFactor;
                     tc.IsNewFactorCompleted += tc_InNewFactor;
                 };
 
@@ -564,6 +568,7 @@ namespace ResturantAndroid
             tc.retDetailFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1],
                 userId, ShareData.Setting.PaymentCode, null, null, null, null, null, null, null, null,
                 null, null, null, null, null, null, 0);
+            tc.retDetailFactorCompleted -= tc_retFactors;
             tc.retDetailFactorCompleted += tc_retFactors;
 
         }
@@ -580,6 +585,7 @@ namespace ResturantAndroid
             {
                 ShowMessage(MiddleMessage.PriceInvalid);
                 busyTas = 0;
+                finishTread = true;
                 return;
             }
 
@@ -639,6 +645,7 @@ namespace ResturantAndroid
                 factor.Text = "";
                 cnTasfie = 0;
                 tc.retFlagPdaFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1]);
+                tc.retFlagPdaFactorCompleted -= tc_retFlagPdaFactor;
                 tc.retFlagPdaFactorCompleted += tc_retFlagPdaFactor;
             }
         }
@@ -660,7 +667,8 @@ namespace ResturantAndroid
                     builder.Dispose();
                 });
                 builder.Show();
-                finishTread = false;
+                busyTas = 0;
+                finishTread = true;
                 return;
             }
             else if (e.Result == "1")
@@ -674,7 +682,7 @@ namespace ResturantAndroid
 
                 builder.Show();
                 busyTas = 0;
-                finishTread = false;
+                finishTread = true;
                 return;
             }
 
@@ -690,12 +698,14 @@ namespace ResturantAndroid
                 if (hasie)
                 {
                     tc.setTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1], userName, ShareData.Setting.PaymentCode);
+                    tc.setTasfieCompleted -= tc_setTasfie;
                     tc.setTasfieCompleted += tc_setTasfie;
                 }
             }
             catch
             {
                 tc.setTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1], userName, ShareData.Setting.PaymentCode);
+                tc.setTasfieCompleted -= tc_setTasfie;
                 tc.setTasfieCompleted += tc_setTasfie;
             }
 
@@ -741,6 +751,7 @@ namespace ResturantAndroid
 
                         tc.setTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1],
                             userName, ShareData.Setting.PaymentCode);
+                        tc.setTasfieCompleted -= tc_setTasfie;
                         tc.setTasfieCompleted += tc_setTasfie;
                         ShowMessage("پرداخت با موفقیت انجام شد.\nکد فاکتور: " + FactorNum[rowIndex - 1] + "مبلغ تراکنش: " + _factor.Totalprice);
 
@@ -752,6 +763,7 @@ namespace ResturantAndroid
                 {
                     tc.setTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1],
                         userName, ShareData.Setting.PaymentCode);
+                    tc.setTasfieCompleted -= tc_setTasfie;
                     tc.setTasfieCompleted += tc_setTasfie;
                     ShowMessage("پرداخت با موفقیت انجام شد.\nکد فاکتور: " + FactorNum[rowIndex - 1] + "مبلغ تراکنش: " + _factor.Totalprice);
                 }
@@ -1078,6 +1090,7 @@ namespace ResturantAndroid
                         finishTread = false;
                         tc.retTableGarsonAsync(ShareData.Setting.BranchCode, MizGroup, null, null, null,
                             null, null, null, null, null, null, null, null);
+                        tc.retTableGarsonCompleted -= tc_retTableGarson;
                         tc.retTableGarsonCompleted += tc_retTableGarson;
                     }
                     else
@@ -1090,6 +1103,7 @@ namespace ResturantAndroid
                         finishTread = false;
                         tc.retTableGarsonAsync(ShareData.Setting.BranchCode, MizGroup, null, null, null,
                             null, null, null, null, null, null, null, null);
+                        tc.retTableGarsonCompleted -= tc_retTableGarson;
                         tc.retTableGarsonCompleted += tc_retTableGarson;
                     }
                     
@@ -1134,6 +1148,7 @@ namespace ResturantAndroid
             IsRun = true;
             tc.retTableGarsonAsync(ShareData.Setting.BranchCode, TN, null, null, null, null,
                 null, null, null, null, null, null, null);
+            tc.retTableGarsonCompleted -= tc_retTableGarson;
             tc.retTableGarsonCompleted += tc_retTableGarson;
         }
 
@@ -1643,6 +1658,7 @@ namespace ResturantAndroid
             ENHasPrint = true;
 
             tc.setPosTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1]);
+            tc.setPosTasfieCompleted -= tc_setPosTasfie;
             tc.setPosTasfieCompleted += tc_setPosTasfie;
         }
 
@@ -1812,6 +1828,7 @@ namespace ResturantAndroid
             tc.retDetailFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1],
                 userId, ShareData.Setting.PaymentCode, null, null, null, null, null, null, null, null,
                 null, null, null, null, null, null, 0);
+            tc.retDetailFactorCompleted -= tc_setPrintKamariEN;
             tc.retDetailFactorCompleted += tc_setPrintKamariEN;
         }
 
@@ -1963,13 +1980,13 @@ namespace ResturantAndroid
                 };
                 var conf = Bitmap.Config.Argb8888;
 
-                bitmap = Bitmap.CreateBitmap(384, 2000, conf);
+                string[] lines = detailfactor.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                bitmap = Bitmap.CreateBitmap(384, Math.Max(2000, 30 * (lines.Length + 1)), conf);
 
                 string colorString = "FFFFFFFF";
                 bitmap.EraseColor(System.Convert.ToInt32(colorString, 16));
                 Canvas canvas = new Canvas(bitmap);
 
-                string[] lines = detailfactor.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
                 var hg = 30;
 
                 for (int i = 0; i < lines.Length; i++)
@@ -2127,13 +2144,13 @@ namespace ResturantAndroid
                 };
                 var conf = Bitmap.Config.Argb8888;
 
-                bitmap = Bitmap.CreateBitmap(384, 2000, conf);
+                string[] lines = detailfactor.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                bitmap = Bitmap.CreateBitmap(384, Math.Max(2000, 30 * (lines.Length + 1)), conf);
 
                 string colorString = "FFFFFFFF";
                 bitmap.EraseColor(System.Convert.ToInt32(colorString, 16));
                 Canvas canvas = new Canvas(bitmap);
 
-                string[] lines = detailfactor.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
                 var hg = 30;
 
                 for (int i = 0; i < lines.Length; i++)
@@ -2181,6 +2198,7 @@ namespace ResturantAndroid
 
                 finishTread = false;
                 tc.setPosTasfieAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1]);
+                tc.setPosTasfieCompleted -= tc_setPosTasfieTosan;
                 tc.setPosTasfieCompleted += tc_setPosTasfieTosan;
 
                 return false;
@@ -2288,6 +2306,7 @@ namespace ResturantAndroid
             tc.retDetailFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1],
                 userId, ShareData.Setting.PaymentCode, null, null, null, null, null, null, null, null,
                 null, null, null, null, null, null, 0);
+            tc.retDetailFactorCompleted -= tc_setPrintTosan;
             tc.retDetailFactorCompleted += tc_setPrintTosan;
         }
 
@@ -2455,8 +2474,22 @@ namespace ResturantAndroid
 
                 tc.retTableGarsonAsync(ShareData.Setting.BranchCode, MizGroup, null, null, null, null, null,
                         null, null, null, null, null, null);
+                tc.retTableGarsonCompleted -= tc_retTableGarson;
                 tc.retTableGarsonCompleted += tc_retTableGarson;
             }
+        }
+
+        protected override void OnPause()
+        {
+            tc.retTableGarsonCompleted -= tc_retTableGarson;
+            tc.firstFireCompleted -= tc_firstFire;
+            tc.IsNewFactorCompleted -= tc_InNewFactor;
+            tc.retDetailFactorCompleted -= tc_retFactors;
+            tc.retFlagPdaFactorCompleted -= tc_retFlagPdaFactor;
+            tc.setTasfieCompleted -= tc_setTasfie;
+            tc.setPosTasfieCompleted -= tc_setPosTasfie;
+            tc.retDetailFactorCompleted -= tc_setPrintKamariEN;
+            base.OnPause();
         }
 
         protected override void OnResume()

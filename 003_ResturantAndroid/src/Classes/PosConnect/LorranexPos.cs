@@ -565,11 +565,11 @@ namespace ResturantAndroid.PosConnect
                 options.InDither = false;
                 options.InPreferredConfig = Bitmap.Config.Argb8888;
                 var conf = Bitmap.Config.Argb8888;
-                bitmap = Bitmap.CreateBitmap(384, 2000, conf);
+                string[] details = detailfactor.Split(new[] { System.Environment.NewLine }, StringSplitOptions.None);
+                bitmap = Bitmap.CreateBitmap(384, Math.Max(2000, 30 * (details.Length + 1)), conf);
                 var argbColor = "FFFFFFFF";
                 bitmap.EraseColor(System.Convert.ToInt32(argbColor, 16));
                 Canvas canvas = new Canvas(bitmap);
-                string[] details = detailfactor.Split(new[] { System.Environment.NewLine }, StringSplitOptions.None);
                 int height = 30;
                 for (int i = 0; i < details.Length; i++)
                 {
