@@ -125,8 +125,8 @@ namespace ResturantAndroid
             lblName.SetTypeface(font, TypefaceStyle.Normal);
             lblName.SetTextSize(Android.Util.ComplexUnitType.Dip, 7);
          
-            Class1 CalssBase = new Class1();
-            var fontsize = CalssBase.myFontSize();
+            Utility utility = new Utility();
+            var fontsize = utility.myFontSize();
 
             var lblBranchName = (TextView)FindViewById(Resource.Id.lblBranchName);
             lblBranchName.SetTypeface(font, TypefaceStyle.Normal);
@@ -1424,7 +1424,7 @@ namespace ResturantAndroid
         {
             string intent;
             intent = "Enabled";
-            Class1 helper = new Class1();
+            Utility helper = new Utility();
             ConnectivityManager connectivityManager = (ConnectivityManager)GetSystemService(ConnectivityService);
             if (helper.chkNetwork(connectivityManager) == false)
                 intent = "Disabled";
@@ -1549,7 +1549,7 @@ namespace ResturantAndroid
         
         int wifilevel()
         {
-            Class1 helper = new Class1();
+            Utility helper = new Utility();
             ConnectivityManager connectivityManager = (ConnectivityManager)GetSystemService(ConnectivityService);
             if (helper.chkNetwork(connectivityManager) == false)
                 return 0;

@@ -49,7 +49,7 @@ namespace ResturantAndroid
 
                 tc.Url = Common.ShareData.Setting.url;
 
-                Class1 cs = new Class1();
+                Utility cs = new Utility();
                 fontsize = Common.ShareData.Setting.FontSize;
                 if (fontsize == -1)
                 {
@@ -432,7 +432,7 @@ namespace ResturantAndroid
             string wifi = "";
 
             wifi = "Enabled";
-            Class1 cs = new Class1();
+            Utility cs = new Utility();
             ConnectivityManager connMgr = (ConnectivityManager)GetSystemService(ConnectivityService);
             if (!cs.chkNetwork(connMgr)) wifi = "Disabled";
             ImageView wifi1 = FindViewById<ImageView>(Resource.Id.wifi);

@@ -125,11 +125,11 @@ namespace ResturantAndroid
             SetContentView(Resource.Layout.Factors);
 
             RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
-            ResturantAndroid.Class1 aa = new Class1();
+            ResturantAndroid.Utility utility = new Utility();
             fontsize = ResturantAndroid.Common.ShareData.Setting.FontSize;
             if (fontsize == -1)
             {
-                fontsize = aa.myFontSize();
+                fontsize = utility.myFontSize();
             }
             else
             {
@@ -1856,7 +1856,7 @@ namespace ResturantAndroid
                     llhead.AddView(ohn);
                     #endregion
 
-                    ResturantAndroid.Class1 aaaa = new Class1();
+                    ResturantAndroid.Utility utility = new Utility();
                     int ii = 0;
 
                     ScrollView sv = (ScrollView)FindViewById(Resource.Id.scrollkala11);
@@ -1875,7 +1875,7 @@ namespace ResturantAndroid
 
                         Java.Lang.Thread th7 = new Java.Lang.Thread(() =>
                         {
-                            _TableRow.LayoutParameters = new TableLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, Common.ShareData.Setting.RowHeight + aaaa.ConvertDpToPixels(25));
+                            _TableRow.LayoutParameters = new TableLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, Common.ShareData.Setting.RowHeight + utility.ConvertDpToPixels(25));
                         });
                         _TableRow.Post(th7);
 
@@ -3367,8 +3367,8 @@ namespace ResturantAndroid
                     IsRun = false;
                     return;
                 }
-                Class1 class1 = new Class1();
-                String ip = class1.getLocalIpAddress();
+                Utility utility = new Utility();
+                String ip = utility.getLocalIpAddress();
                 if (ip.Length == 0)
                 {
                     return;
@@ -3485,14 +3485,14 @@ namespace ResturantAndroid
             }
 
 
-            Class1 class3 = new Class1();
+            Utility utility = new Utility();
             string DSValue = "0";
             string DtValue = "0";
             TextView lblMizC = (TextView)FindViewById(Resource.Id.mizName);
             string MizCode = lblMizC.Text;
             string NafarNo = "0";
-            string Dates = class3.getTarikh();
-            string Times = class3.getTime();
+            string Dates = utility.getTarikh();
+            string Times = utility.getTime();
             string[] TedagekFaktor = new String[Ted.Length];
             for (int i = 0; i < Ted.Length; i++)
             {
@@ -3508,7 +3508,7 @@ namespace ResturantAndroid
                 {
                     isENChapModPas = false;
                     isBixolonPrinting = true;
-                    class3.printEN(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                    utility.printEN(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
                 }
 
                 if (isENChapModPas)
@@ -3517,7 +3517,7 @@ namespace ResturantAndroid
                     if (pt == "300")
                     {
                         isBixolonPrinting = true;
-                        class3.printTosan(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                        utility.printTosan(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
                     }
                 }
 
@@ -3576,7 +3576,7 @@ namespace ResturantAndroid
 
                 string optionsBixolon;
                 string sendString;
-                class3.retSettings(out optionsBixolon, out sendString);
+                utility.retSettings(out optionsBixolon, out sendString);
 
                 switch (IsSelectedP)
                 {
@@ -3586,13 +3586,13 @@ namespace ResturantAndroid
                         BixSocket.Connect();
                         if (optionsBixolon == "1")
                         {
-                            sendString = class3.retBixolon8cm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            sendString = utility.retBixolon8cm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
                         }
                         else
                         {
-                            sendString = class3.retBixolon57mm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            sendString = utility.retBixolon57mm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
                         }
-                        class3.BixlonSend_Data(sendString, BixSocket);
+                        utility.BixlonSend_Data(sendString, BixSocket);
                         BixSocket.Close();
                         BixSocket.Dispose();
                         break;
@@ -3618,7 +3618,7 @@ namespace ResturantAndroid
 
         private int wifilevel()
         {
-            ResturantAndroid.Class1 utility = new ResturantAndroid.Class1();
+            ResturantAndroid.Utility utility = new ResturantAndroid.Utility();
             ConnectivityManager connectivity1 = (ConnectivityManager)this.GetSystemService(Context.ConnectivityService);
             if (!utility.chkNetwork(connectivity1))
             {
@@ -3811,9 +3811,9 @@ namespace ResturantAndroid
         {
             string wifiState = "";
             wifiState = "Enabled";
-            Class1 class1 = new Class1();
+            Utility utility = new Utility();
             ConnectivityManager connectivity1 = (ConnectivityManager)this.GetSystemService(Context.ConnectivityService);
-            if (!class1.chkNetwork(connectivity1))
+            if (!utility.chkNetwork(connectivity1))
             {
                 wifiState = "Disabled";
             }

@@ -116,7 +116,7 @@ namespace ResturantAndroid
                 {
                     var Reason = resultData.GetString("Reason");
 
-                    Class1 cs = new Class1();
+                    Utility cs = new Utility();
 
                     tc.savePriceFactorAsync(ShareData.Setting.BranchCode, FactorNum[rowIndex - 1], 
                         factoramount, ShareData.Setting.PosCode, fTraceNo, "", "تراکنش موفق", fMerchantID, fTerminalID);
@@ -179,7 +179,7 @@ namespace ResturantAndroid
                 RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
                 myactivity = this;
 
-                Class1 cs = new Class1();
+                Utility cs = new Utility();
                 fontsize = Setting.FontSize;
                 if (fontsize == -1)
                 {
@@ -1747,7 +1747,7 @@ namespace ResturantAndroid
 
                     if (json.GetString("Status").Equals("OK", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        var class1 = new Class1();
+                        var utility = new Utility();
 
                         if (string.IsNullOrWhiteSpace(SelectedTableNo) || rowIndex == 0)
                         {
@@ -1932,7 +1932,7 @@ namespace ResturantAndroid
                     dbConnection.Dispose();
                 }
 
-                Class1 cs = new Class1();
+                Utility cs = new Utility();
                 var tarikh = cs.getTarikh();
                 var time = cs.getTime();
                 string[] tedstring = new string[_factor.GoodsQty.Length];
@@ -2091,7 +2091,7 @@ namespace ResturantAndroid
                     dbConnection.Dispose();
                 }
 
-                Class1 cs = new Class1();
+                Utility cs = new Utility();
                 var Service1 = e.Service1;
                 var Maliat = e.Maliat;
                 var MizName = e.MizName;
@@ -2337,7 +2337,7 @@ namespace ResturantAndroid
                 }
 
                 aENPrint++;
-                Class1 cs = new Class1();
+                Utility cs = new Utility();
                 var Service1 = e.Service1;
                 var Maliat = e.Maliat;
                 var MizName = e.MizName;
@@ -2398,7 +2398,7 @@ namespace ResturantAndroid
             string wifiStatus = "";
 
             wifiStatus = "Enabled";
-            Class1 cs = new Class1();
+            Utility cs = new Utility();
             ConnectivityManager connManager = (ConnectivityManager)GetSystemService(Context.ConnectivityService);
 
             if (!cs.chkNetwork(connManager))
@@ -2537,7 +2537,7 @@ namespace ResturantAndroid
 
         private int wifilevel()
         {
-            Class1 cs = new Class1();
+            Utility cs = new Utility();
             ConnectivityManager connManager = (ConnectivityManager)GetSystemService(Context.ConnectivityService);
 
             if (!cs.chkNetwork(connManager))

@@ -123,7 +123,7 @@ namespace ResturantAndroid
                 }
             };
 
-            Class1 c = new Class1();
+            Utility c = new Utility();
             fontsize = ShareData.Setting.FontSize;
             if (fontsize == -1)
                 fontsize = c.myFontSize();
@@ -233,14 +233,14 @@ namespace ResturantAndroid
                 }
                 dbparm.Dispose();
             }
-            Class1 cshap = new Class1();
+            Utility utility = new Utility();
             string str5 = e.Service1;
             string str6 = e.Maliat;
             string str7 = e.MizName;
             string str8 = e.FactorPrice;
             string str9 = e.Takh;
-            string str10 = cshap.getTarikh();
-            string str11 = cshap.getTime();
+            string str10 = utility.getTarikh();
+            string str11 = utility.getTime();
             string[] goodsQTy = new string[e.Ted.Length];
             for (int i = 0; i < e.Ted.Length; i++)
             {
@@ -258,7 +258,7 @@ namespace ResturantAndroid
                 {
                     HentiPrint = false;
                     print = true;
-                    cshap.printEN(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                    utility.printEN(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
                 }
 
                 if (HentiPrint)
@@ -267,7 +267,7 @@ namespace ResturantAndroid
                     if (printerModel == "300")
                     {
                         print = true;
-                        cshap.printTosan(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                        utility.printTosan(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
                     }
                 }
 
@@ -362,7 +362,7 @@ namespace ResturantAndroid
                 }
                 string packageWidth = "";
                 string packagePapper = "";
-                cshap.retSettings(out packageWidth, out packagePapper);
+                utility.retSettings(out packageWidth, out packagePapper);
 
                 switch (typeDvice)
                 {
@@ -372,13 +372,13 @@ namespace ResturantAndroid
                         socket.Connect();
                         if (packageWidth == "1")
                         {
-                            packagePapper = cshap.retBixolon8cm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                            packagePapper = utility.retBixolon8cm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
                         }
                         else
                         {
-                            packagePapper = cshap.retBixolon57mm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                            packagePapper = utility.retBixolon57mm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
                         }
-                        cshap.BixlonSend_Data(packagePapper, socket);
+                        utility.BixlonSend_Data(packagePapper, socket);
                         socket.Close();
                         socket.Dispose();
                         break;
@@ -702,7 +702,7 @@ namespace ResturantAndroid
             string s = "";
 
             s = "Enabled";
-            Class1 c = new Class1();
+            Utility c = new Utility();
             ConnectivityManager connectivitymanager = (ConnectivityManager)GetSystemService(Context.ConnectivityService);
             if (!c.chkNetwork(connectivitymanager))
             {

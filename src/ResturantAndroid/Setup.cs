@@ -40,8 +40,8 @@ namespace ResturantAndroid
                 TextView version = (TextView)FindViewById(Resource.Id.txtversion);
                 version.Text += MiddleMessage.ApkVersion;
 
-                Class1 cl1 = new Class1();
-                txtURL.Text = cl1.getLocalIpAddress();
+                Utility utility = new Utility();
+                txtURL.Text = utility.getLocalIpAddress();
 
                 btnSetup.Click += delegate
                 {

@@ -545,15 +545,15 @@ namespace ResturantAndroid.PosConnect
                         return null;
                     }
                 }
-                Class1 clas = new Class1();
-                var tar = clas.getTarikh();
-                var saat = clas.getTime();
+                Utility utility = new Utility();
+                var tar = utility.getTarikh();
+                var saat = utility.getTime();
                 string[] goodsQtyText = new string[_factor.GoodsQty.Length];
                 for (int i = 0; i < _factor.GoodsQty.Length; i++)
                 {
                     goodsQtyText[i] = ("   " + _factor.GoodsQty[i] + "   ");
                 }
-                detailfactor = clas.retSolrirex(pPCHeader, saat, tar, _factor.FactorNumber, _factor.TableName, _factor.WaiterName, _factor.Phone, _factor.ServicePrice, _factor.Tax, _factor.Totalprice, _factor.DiscountPrice, _factor.GoodsCode, _factor.GoodsName, _factor.Description, _factor.GoodsQty, _factor.GoodsUnitPrice, pDAShowPrice, PrintPSalon);
+                detailfactor = utility.retSolrirex(pPCHeader, saat, tar, _factor.FactorNumber, _factor.TableName, _factor.WaiterName, _factor.Phone, _factor.ServicePrice, _factor.Tax, _factor.Totalprice, _factor.DiscountPrice, _factor.GoodsCode, _factor.GoodsName, _factor.Description, _factor.GoodsQty, _factor.GoodsUnitPrice, pDAShowPrice, PrintPSalon);
 
                 Paint paint = new Paint();
                 paint.TextSize = 23;

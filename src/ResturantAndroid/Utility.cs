@@ -19,7 +19,7 @@ using Android.Device;
 
 namespace ResturantAndroid
 {
-  class Class1
+  class Utility
     {
 
         public static string[] rahyabtd = new string[1000];
