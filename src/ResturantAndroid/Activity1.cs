@@ -91,7 +91,7 @@ namespace ResturantAndroid
                 {
                     buttonok_Click(null, null);
                     InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
-                    imm.HideSoftInputFromWindow(pass1.WindowToken, 0);
+                    imm.HideSoftInputFromWindow(pass1.WindowToken, HideSoftInputFlags.None);
                 }
             };
             _progressDialog = new ProgressDialog(this);
@@ -197,7 +197,7 @@ namespace ResturantAndroid
             tc.retGarsonAsync(ShareData.Setting.BranchCode, null,null,null,null,null,null,null,null,null,null);
             tc.retGarsonCompleted += tc_retGarsonCompleted;
         }
-        private void aa(object sender, echoDoubleCompletedEventArgs e)
+        private void tc_echoDoubleCompleted(object sender, echoDoubleCompletedEventArgs e)
         {
             Double a = e.Result;
         }
@@ -230,10 +230,10 @@ namespace ResturantAndroid
 
                     var txt = (EditText)FindViewById(Resource.Id.txt1);
                     InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
-                    imm.HideSoftInputFromWindow(txt.WindowToken, 0);
+                    imm.HideSoftInputFromWindow(txt.WindowToken, HideSoftInputFlags.None);
 
                     var txtNum = (EditText)FindViewById(Resource.Id.txtNum);
-                    imm.HideSoftInputFromWindow(txtNum.WindowToken, 0);
+                    imm.HideSoftInputFromWindow(txtNum.WindowToken, HideSoftInputFlags.None);
                     var adapter = new MyCustomBaseAdapter(this, e.Name1);
                     var fooSpinner = FindViewById<Spinner>(Resource.Id.spinner1);
                     fooSpinner.Adapter = adapter;
@@ -400,8 +400,8 @@ namespace ResturantAndroid
             btnok1.Enabled = false;
 
             string dbName = "resturant.db3";
-            string Kk = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            db = System.IO.Path.Combine(Kk, dbName);
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+            db = System.IO.Path.Combine(folder, dbName);
 
             if(System.IO.File.Exists(db))
                 System.IO.File.Delete(db);
@@ -872,7 +872,7 @@ namespace ResturantAndroid
         {
             if (ShareData.Setting.IsShowPageList != "2")
             {
-                var iii = new IntentContent()
+                var content = new IntentContent()
                 {
                     FactorNum = "0",
                     userId = gCode[ic],
@@ -889,7 +889,7 @@ namespace ResturantAndroid
                 btnok1.Enabled = true;
                 IsRun = false;
                 IsExit = true;
-                StartActivity(ListTable.getIntents(this, iii, null));
+                StartActivity(ListTable.getIntents(this, content, null));
 
             }
             else
@@ -925,8 +925,8 @@ namespace ResturantAndroid
                     if (Logo != null)
                     {
                         string name = "a";
-                        string Kk = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                        string pathf = System.IO.Path.Combine(Kk, name);
+                        string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                        string pathf = System.IO.Path.Combine(folder, name);
 
 
                         if (System.IO.File.Exists(pathf) == false)
@@ -947,7 +947,7 @@ namespace ResturantAndroid
 
                     if (ShareData.Setting.IsShowPageList != "2")
                     {
-                        var iii = new IntentContent()
+                        var content = new IntentContent()
                         {
                             FactorNum = "0",
                             userId = gCode[ic],
@@ -965,7 +965,7 @@ namespace ResturantAndroid
                         btnok1.Enabled = true;
                         IsRun = false;
                         IsExit = true;
-                        StartActivity(ListTable.getIntents(this, iii, null));
+                        StartActivity(ListTable.getIntents(this, content, null));
 
                     }
                     else
@@ -1215,8 +1215,8 @@ namespace ResturantAndroid
             {
                 string db1;
                 string dbName1 = "resturant_2.db3";
-                string Kk = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-                db1 = System.IO.Path.Combine(Kk, dbName1);
+                string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
+                db1 = System.IO.Path.Combine(folder, dbName1);
        
                 bool fileExistCheck1 = System.IO.File.Exists(db1);
 
@@ -1422,16 +1422,16 @@ namespace ResturantAndroid
 
         bool chkWiFiState()
         {
-            string intent;
-            intent = "Enabled";
+            string wifiState;
+            wifiState = "Enabled";
             Utility helper = new Utility();
             ConnectivityManager connectivityManager = (ConnectivityManager)GetSystemService(ConnectivityService);
             if (helper.chkNetwork(connectivityManager) == false)
-                intent = "Disabled";
+                wifiState = "Disabled";
 
             var img = FindViewById<ImageView>(Resource.Id.imageView1);
 
-            if (intent == "Enabled")
+            if (wifiState == "Enabled")
             {
                 img.SetImageResource(Resource.Drawable.wifiGreen);
                 return true;
@@ -1531,7 +1531,7 @@ namespace ResturantAndroid
                 v.SetTypeface(font, TypefaceStyle.Normal);
                 v.SetTextSize(Android.Util.ComplexUnitType.Dip, 7);
                 v.Gravity = GravityFlags.Center;
-                return (TextView)v;
+                return v;
             }
 
             public TextView getDropDownView(int position, View convertView, ViewGroup parent)
@@ -1542,7 +1542,7 @@ namespace ResturantAndroid
                 v.SetTypeface(font, TypefaceStyle.Normal);
                 v.SetTextSize(Android.Util.ComplexUnitType.Dip, 7);
                 v.Gravity = GravityFlags.Right;
-                return (TextView)v;
+                return v;
             }
         }
 
@@ -1559,8 +1559,7 @@ namespace ResturantAndroid
             if (wifiManager.IsWifiEnabled)
             {
                 WifiInfo info = wifiManager.ConnectionInfo;
-                int dbm = WifiManager.CalculateSignalLevel(info.Rssi, 5);
-                return dbm;
+                return WifiManager.CalculateSignalLevel(info.Rssi, 5);
             }
             else
             {

@@ -193,7 +193,7 @@ namespace ResturantAndroid
                         AlertDialog.Builder alert = new AlertDialog.Builder(this);
                         alert.SetMessage("دوباره تلاش کنید");
                         alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-                        alert.SetNeutralButton("قبول", (EventHandler<DialogClickEventArgs>)((s, args) => { alert.Dispose(); }));
+                        alert.SetNeutralButton("قبول", (s, args) => { alert.Dispose(); });
                         alert.Show();
                     }
                     finally

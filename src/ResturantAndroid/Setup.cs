@@ -56,27 +56,27 @@ namespace ResturantAndroid
                     EditText txtpymant = (EditText)FindViewById(Resource.Id.txt_paymentcode);
                     RadioButton rbtemp = (RadioButton)FindViewById(Resource.Id.rbtemp);
 
-                    string st_rbtemp = "2";
+                    string paperSize = "2";
                     if (rb1.Checked == true)
                     {
-                        st_rbtemp = "1";
+                        paperSize = "1";
                     }
 
-                    string scale = "1";
+                    string isShowPageList = "1";
                     if (rb4.Checked == true)
                     {
-                        scale = "2";
+                        isShowPageList = "2";
                     }
-                    string st_rb1 = "2";
+                    string isShowPrice = "2";
                     if (rb6.Checked == true)
                     {
-                        st_rb1 = "1";
+                        isShowPrice = "1";
                     }
 
-                    string st_rb = "2";
+                    string isShowTemp = "2";
                     if (rbtemp.Checked == true)
                     {
-                        st_rb = "1";
+                        isShowTemp = "1";
                     }
 
                     EditText txtpos = (EditText)FindViewById(Resource.Id.txt_posCode);
@@ -125,13 +125,13 @@ namespace ResturantAndroid
                             cmd.Parameters.Add(new SqliteParameter("@IP", txtIP.Text));
                             cmd.Parameters.Add(new SqliteParameter("@BranchCode", txtBCode.Text));
                             cmd.Parameters.Add(new SqliteParameter("@WebService", txtService.Text));
-                            cmd.Parameters.Add(new SqliteParameter("@PaperSize", st_rbtemp));
+                            cmd.Parameters.Add(new SqliteParameter("@PaperSize", paperSize));
                             cmd.Parameters.Add(new SqliteParameter("@Port", txtPort.Text));
-                            cmd.Parameters.Add(new SqliteParameter("@IsShowPageList", scale));
-                            cmd.Parameters.Add(new SqliteParameter("@IsShowPrice", st_rb1));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowPageList", isShowPageList));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowPrice", isShowPrice));
                             cmd.Parameters.Add(new SqliteParameter("@FontSize", txtSize.Text));
                             cmd.Parameters.Add(new SqliteParameter("@PaymentCode", txtpymant.Text));
-                            cmd.Parameters.Add(new SqliteParameter("@IsShowTemp", st_rb));
+                            cmd.Parameters.Add(new SqliteParameter("@IsShowTemp", isShowTemp));
                             cmd.Parameters.Add(new SqliteParameter("@PosCode", txtpos.Text));
                             cmd.CommandType = CommandType.Text;
                             cmd.ExecuteNonQuery();
@@ -202,11 +202,11 @@ namespace ResturantAndroid
             string ip = "";
             string bCode = "";
             string service = "Resturant";
-            string rb1 = "1";
-            string rb2 = "1";
-            string rb3 = "2";
+            string paperSize = "1";
+            string isShowPageList = "1";
+            string isShowPrice = "2";
             string size = "11";
-            string temp = "2";
+            string isShowTemp = "2";
             string posCode = "";
             string Port = "8070";
             string paymentCode = "";
@@ -231,10 +231,9 @@ namespace ResturantAndroid
                     dbcmd.CommandText = txtSQLQuery2;
                     dbcmd.CommandType = CommandType.Text;
 
-                    SqliteCommand cmd = dbcmd;
                     {
-                        cmd.ExecuteNonQuery();
-                        cmd.Dispose();
+                        dbcmd.ExecuteNonQuery();
+                        dbcmd.Dispose();
                     }
                     dbTrans.Commit();
                 }
@@ -243,8 +242,7 @@ namespace ResturantAndroid
                     string txtSQLQuery = "select * from Settings";
 
                     SqliteCommand q1 = new SqliteCommand(txtSQLQuery, cnn) { CommandType = CommandType.Text };
-                    SqliteCommand cmd2 = q1;
-                    SqliteDataReader sr = cmd2.ExecuteReader();
+                    SqliteDataReader sr = q1.ExecuteReader();
 
                     if (!sr.Read())
                     {
@@ -256,11 +254,11 @@ namespace ResturantAndroid
                     ip = Convert.ToString(sr["IP"]);
                     bCode = Convert.ToString(sr["BranchCode"]);
                     service = Convert.ToString(sr["WebService"]);
-                    rb1 = Convert.ToString(sr["PaperSize"]);
-                    rb2 = Convert.ToString(sr["IsShowPageList"]);
-                    rb3 = Convert.ToString(sr["IsShowPrice"]);
+                    paperSize = Convert.ToString(sr["PaperSize"]);
+                    isShowPageList = Convert.ToString(sr["IsShowPageList"]);
+                    isShowPrice = Convert.ToString(sr["IsShowPrice"]);
                     size = Convert.ToString(sr["FontSize"]);
-                    temp = Convert.ToString(sr["IsShowTemp"]);
+                    isShowTemp = Convert.ToString(sr["IsShowTemp"]);
                     posCode = Convert.ToString(sr["PosCode"]);
                     Port = Convert.ToString(sr["Port"]);
                     paymentCode = Convert.ToString(sr["PaymentCode"]);
@@ -283,7 +281,6 @@ namespace ResturantAndroid
                 ArrayList lstIPs = new ArrayList();
                 string strIPs = "";
                 string strHostName = System.Net.Dns.GetHostName();
-                string a = "";
 
                 IPHostEntry ipEntry = Dns.GetHostByName(strHostName);
                 try
@@ -298,8 +295,7 @@ namespace ResturantAndroid
 
                 while (strIPs.Substring(strIPs.Length - 1, 1) != ".")
                 {
-                    a = strIPs.Substring(0, strIPs.Length - 1);
-                    strIPs = a;
+                    strIPs = strIPs.Substring(0, strIPs.Length - 1);
                 }
                 ip = strIPs + "1";
             }
@@ -317,7 +313,7 @@ namespace ResturantAndroid
             EditText txtsize = (EditText)FindViewById(Resource.Id.txtSize);
             txtsize.Text = size;
 
-            if (rb1 == "1" | rb1 == "")
+            if (paperSize == "1" | paperSize == "")
             {
                 RadioButton rb11 = (RadioButton)FindViewById(Resource.Id.rb1);
                 rb11.Checked = true;
@@ -327,7 +323,7 @@ namespace ResturantAndroid
                 RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb2);
                 rb21.Checked = true;
             }
-            if (rb2 == "1" | rb2 == "")
+            if (isShowPageList == "1" | isShowPageList == "")
             {
                 RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb3);
                 rb21.Checked = true;
@@ -337,7 +333,7 @@ namespace ResturantAndroid
                 RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb4);
                 rb21.Checked = true;
             }
-            if (rb3 == "2" | rb2 == "")
+            if (isShowPrice == "2" | isShowPageList == "")
             {
                 RadioButton rb31 = (RadioButton)FindViewById(Resource.Id.rb5);
                 rb31.Checked = true;
@@ -349,7 +345,7 @@ namespace ResturantAndroid
             }
             EditText txtpos = (EditText)FindViewById(Resource.Id.txt_posCode);
             txtpos.Text = posCode;
-            if (temp == "2" | temp == "")
+            if (isShowTemp == "2" | isShowTemp == "")
             {
                 RadioButton rbt = (RadioButton)FindViewById(Resource.Id.rb7);
                 rbt.Checked = true;
