@@ -321,17 +321,17 @@ namespace ResturantAndroid
                     {
                         _progressDialog = new ProgressDialog(this);
                         _progressDialog.Indeterminate = true;
-                        AlertDialog.Builder sss = new AlertDialog.Builder(this);
-                        sss.SetMessage("به دلیل آنتن دهی ضعیف، چاپ فاکتور مقدور نمی باشد");
-                        sss.SetIcon(Android.Resource.Drawable.IcDialogAlert);
+                        AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                        alert.SetMessage("به دلیل آنتن دهی ضعیف، چاپ فاکتور مقدور نمی باشد");
+                        alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
 
-                        sss.SetNeutralButton("قبول", (x, ex) =>
+                        alert.SetNeutralButton("قبول", (x, ex) =>
                         {
                             IsRun = false;
-                            sss.Dispose();
+                            alert.Dispose();
                         });
 
-                        sss.Show();
+                        alert.Show();
                         IsRun = false;
                         return;
                     }
@@ -461,17 +461,17 @@ namespace ResturantAndroid
                 {
                     _progressDialog = new ProgressDialog(this);
                     _progressDialog.Indeterminate = true;
-                    AlertDialog.Builder ss = new AlertDialog.Builder(this);
-                    ss.SetMessage("به دلیل آنتن دهی ضعیف، ذخیره فاکتور مقدور نمی باشد");
-                    ss.SetIcon(Android.Resource.Drawable.IcDialogAlert);
+                    AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                    alert.SetMessage("به دلیل آنتن دهی ضعیف، ذخیره فاکتور مقدور نمی باشد");
+                    alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
 
-                    ss.SetNeutralButton("قبول", (x, ex) =>
+                    alert.SetNeutralButton("قبول", (x, ex) =>
                     {
                         IsRun = false;
-                        ss.Dispose();
+                        alert.Dispose();
                     });
 
-                    ss.Show();
+                    alert.Show();
                     IsRun = false;
                     return;
                 }
@@ -519,8 +519,8 @@ namespace ResturantAndroid
                 IsRun = false;
             };
 
-            Button btnceancelRow = FindViewById<Button>(Resource.Id.btndelt);
-            btnceancelRow.Click += (s, e) =>
+            Button btnDeleteTozihat = FindViewById<Button>(Resource.Id.btndelt);
+            btnDeleteTozihat.Click += (s, e) =>
             {
                 if (!IsLoadFactor)
                 {
@@ -556,8 +556,8 @@ namespace ResturantAndroid
 
                 View v = sv.FindViewById(0);
                 View v1 = v.FindViewById(rowIndex);
-                TextView tedadTozihat = (TextView)v1.FindViewById(rowIndex + 2000);
-                tedadTozihat.Text = "";
+                TextView oDesc = (TextView)v1.FindViewById(rowIndex + 2000);
+                oDesc.Text = "";
                 NameT[rowIndex - 1] = "";
                 CodeT[rowIndex - 1] = "";
                 PriceT[rowIndex - 1] = "";
@@ -886,13 +886,13 @@ namespace ResturantAndroid
                 }
 
 
-                Intent ss = new Intent();
-                ss.SetClass(this, typeof(ResturantAndroid.Des));
-                ss.PutExtra("FoodType", FoodType[rowIndex - 1]);
-                ss.PutExtra("TotalToz", NameT[rowIndex - 1]);
-                ss.PutExtra("TotalCode", CodeT[rowIndex - 1]);
-                ss.PutExtra("TotalPrice", PriceT[rowIndex - 1]);
-                StartActivityForResult(ss, 10);
+                Intent intent = new Intent();
+                intent.SetClass(this, typeof(ResturantAndroid.Des));
+                intent.PutExtra("FoodType", FoodType[rowIndex - 1]);
+                intent.PutExtra("TotalToz", NameT[rowIndex - 1]);
+                intent.PutExtra("TotalCode", CodeT[rowIndex - 1]);
+                intent.PutExtra("TotalPrice", PriceT[rowIndex - 1]);
+                StartActivityForResult(intent, 10);
 
                 IsRun = false;
             };
@@ -968,19 +968,19 @@ namespace ResturantAndroid
                 }
 
                 IsRun = true;
-                EditText txtname1 = (EditText)FindViewById(Resource.Id.manualname);
-                EditText txtprice = (EditText)FindViewById(Resource.Id.manualprice);
-                string code1 = txtname1.Text;
-                string price = txtprice.Text;
-                if (code1 == "" || price == "" || price == "0")
+                EditText txtCode = (EditText)FindViewById(Resource.Id.manualname);
+                EditText txtTed = (EditText)FindViewById(Resource.Id.manualprice);
+                string code1 = txtCode.Text;
+                string ted = txtTed.Text;
+                if (code1 == "" || ted == "" || ted == "0")
                 {
                     IsRun = false;
                     return;
                 }
                 InputMethodManager imma = (InputMethodManager)this.GetSystemService(Context.InputMethodService);
-                imma.HideSoftInputFromWindow(txtname1.WindowToken, 0);
-                imma.HideSoftInputFromWindow(txtprice.WindowToken, 0);
-                txtname1.RequestFocus();
+                imma.HideSoftInputFromWindow(txtCode.WindowToken, HideSoftInputFlags.None);
+                imma.HideSoftInputFromWindow(txtTed.WindowToken, HideSoftInputFlags.None);
+                txtCode.RequestFocus();
 
                 if (!finishTread)
                 {
@@ -1016,7 +1016,7 @@ namespace ResturantAndroid
                 }
 
                 InputMethodManager imma = (InputMethodManager)this.GetSystemService(Context.InputMethodService);
-                imma.HideSoftInputFromWindow(txtCustomerID.WindowToken, 0);
+                imma.HideSoftInputFromWindow(txtCustomerID.WindowToken, HideSoftInputFlags.None);
                 txtCustomerID.RequestFocus();
 
                 if (!finishTread)
@@ -1031,8 +1031,8 @@ namespace ResturantAndroid
                 ToastMessage(Common.MiddleMessage.Saved);
             };
 
-            Button btnCleanTable = FindViewById<Button>(Resource.Id.btnresetmiz);
-            btnCleanTable.Click += (s, e) =>
+            Button btnChangeTable = FindViewById<Button>(Resource.Id.btnresetmiz);
+            btnChangeTable.Click += (s, e) =>
             {
                 if (!IsLoadFactor)
                 {
@@ -1227,8 +1227,8 @@ namespace ResturantAndroid
                         }
                         View v = sv.FindViewById(0);
                         View v1 = v.FindViewById(rowIndex);
-                        TextView tedadTozihat = (TextView)v1.FindViewById(rowIndex + 2000);
-                        tedadTozihat.Text = NameT[rowIndex - 1];
+                        TextView oDesc = (TextView)v1.FindViewById(rowIndex + 2000);
+                        oDesc.Text = NameT[rowIndex - 1];
                     }
                 }
 
@@ -1342,10 +1342,10 @@ namespace ResturantAndroid
                             };
                             tl.AddView(tr);
 
-                            View ss = new View(this);
-                            ss.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
-                            ss.SetBackgroundColor(new Color(219, 219, 219));
-                            tl.AddView(ss);
+                            View separator = new View(this);
+                            separator.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
+                            separator.SetBackgroundColor(new Color(219, 219, 219));
+                            tl.AddView(separator);
 
 
                             if (no == 0)
@@ -1600,11 +1600,11 @@ namespace ResturantAndroid
                             };
                             tl.AddView(tr);
 
-                            View ss = new View(this);
-                            ss.SetBackgroundColor(Color.Gray);
-                            ss.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
-                            ss.SetBackgroundColor(new Color(219, 219, 219));
-                            tl.AddView(ss);
+                            View separator = new View(this);
+                            separator.SetBackgroundColor(Color.Gray);
+                            separator.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.MatchParent, 2);
+                            separator.SetBackgroundColor(new Color(219, 219, 219));
+                            tl.AddView(separator);
                             no++;
                         }
                         svad.RemoveAllViews();
@@ -1869,15 +1869,14 @@ namespace ResturantAndroid
                     {
                         ii++;
                         TableRow oTr = new TableRow(this);
-                        LinearLayout _TableRow = oTr;
                         oTr.Id = ii;
-                        _TableRow.WeightSum = 10;
+                        oTr.WeightSum = 10;
 
                         Java.Lang.Thread th7 = new Java.Lang.Thread(() =>
                         {
-                            _TableRow.LayoutParameters = new TableLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, Common.ShareData.Setting.RowHeight + utility.ConvertDpToPixels(25));
+                            oTr.LayoutParameters = new TableLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, Common.ShareData.Setting.RowHeight + utility.ConvertDpToPixels(25));
                         });
-                        _TableRow.Post(th7);
+                        oTr.Post(th7);
 
                         #region kala name
                         TextView oName = new TextView(this);
@@ -2008,36 +2007,36 @@ namespace ResturantAndroid
                             opri.Post(th11);
                             #endregion
 
-                            _TableRow.AddView(opri);
-                            _TableRow.AddView(oup);
+                            oTr.AddView(opri);
+                            oTr.AddView(oup);
                         }
-                        _TableRow.AddView(oDesc);
-                        _TableRow.AddView(oTED);
-                        _TableRow.AddView(oName);
+                        oTr.AddView(oDesc);
+                        oTr.AddView(oTED);
+                        oTr.AddView(oName);
 
-                        _TableRow.Clickable = true;
-                        _TableRow.Click += (s, e) =>
+                        oTr.Clickable = true;
+                        oTr.Click += (s, e) =>
                         {
 
                             for (int i = 1; i <= Code.Length; i++)
                             {
                                 tl.FindViewById(i).SetBackgroundColor(new Color(200, 200, 200));
                             }
-                            rowIndex = _TableRow.Id;
-                            _TableRow.SetBackgroundColor(new Color(157, 187, 224));
+                            rowIndex = oTr.Id;
+                            oTr.SetBackgroundColor(new Color(157, 187, 224));
 
                         };
                         if (Code[a] == code && CodeT[a] == codeT)
                         {
-                            _TableRow.SetBackgroundColor(new Color(157, 187, 224));
-                            rowIndex = _TableRow.Id;
+                            oTr.SetBackgroundColor(new Color(157, 187, 224));
+                            rowIndex = oTr.Id;
                         }
 
-                        tl.AddView(_TableRow);
+                        tl.AddView(oTr);
 
-                        View ss = new View(this);
-                        ss.SetBackgroundColor(new Color(219, 219, 219));
-                        tl.AddView(ss);
+                        View separator = new View(this);
+                        separator.SetBackgroundColor(new Color(219, 219, 219));
+                        tl.AddView(separator);
                     }
                     sv.RemoveAllViews();
                     TextView ttview1 = (TextView)FindViewById(Resource.Id.txtsum);
@@ -2113,15 +2112,15 @@ namespace ResturantAndroid
             TextView t1 = (TextView)FindViewById(Resource.Id.txtsum);
             if (TotPrice.ToString().Contains('.'))
             {
-                var lll = Convert.ToInt64(TotPrice.ToString().Split('.')[0]);
-                if (lll != 0)
-                    t1.Text = lll.ToString("#,##0") + "." + TotPrice.ToString().Split('.')[1];
+                var integerPart = Convert.ToInt64(TotPrice.ToString().Split('.')[0]);
+                if (integerPart != 0)
+                    t1.Text = integerPart.ToString("#,##0") + "." + TotPrice.ToString().Split('.')[1];
             }
             else
             {
-                var lll = Convert.ToInt64(TotPrice.ToString());
-                if (lll != 0)
-                    t1.Text = lll.ToString("#,##0");
+                var integerPart = Convert.ToInt64(TotPrice.ToString());
+                if (integerPart != 0)
+                    t1.Text = integerPart.ToString("#,##0");
             }
         }
 
@@ -2319,15 +2318,15 @@ namespace ResturantAndroid
 
             if (q.Contains('.'))
             {
-                var lll = Convert.ToInt64(q.Split('.')[0]);
-                if (lll != 0)
-                    t.Text = lll.ToString("#,##0") + "." + q.Split('.')[1];
+                var integerPart = Convert.ToInt64(q.Split('.')[0]);
+                if (integerPart != 0)
+                    t.Text = integerPart.ToString("#,##0") + "." + q.Split('.')[1];
             }
             else
             {
-                var lll = Convert.ToInt64(q);
-                if (lll != 0)
-                    t.Text = lll.ToString("#,##0");
+                var integerPart = Convert.ToInt64(q);
+                if (integerPart != 0)
+                    t.Text = integerPart.ToString("#,##0");
             }
 
 
@@ -2518,7 +2517,7 @@ namespace ResturantAndroid
                         case "1":
                             #region ret DB
 
-                            string value3 = "";
+                            string bijak = "";
                             string DataBaseName = "resturant.db3";
                             string folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                             string pathTolocalDataBase = Path.Combine(folder, DataBaseName);
@@ -2543,7 +2542,7 @@ namespace ResturantAndroid
                                     sdr.Dispose();
                                     break;
                                 }
-                                value3 = Convert.ToString(sdr["Bijak"]);
+                                bijak = Convert.ToString(sdr["Bijak"]);
                                 sdr.Close();
                                 sdr.Dispose();
                             }
@@ -2558,7 +2557,7 @@ namespace ResturantAndroid
 
                             #endregion
                             FactorNum = e.FacNo;
-                            if (value3 == "2")
+                            if (bijak == "2")
                             {
                                 printBijack();
                             }
@@ -2876,7 +2875,7 @@ namespace ResturantAndroid
                             inActiveButtons();
                             return;
                         }
-                        String vsiki = sdr["VisiKeyPPC"].ToString();
+                        String visiKeyPpc = sdr["VisiKeyPPC"].ToString();
                         PdaNafarat = sdr["PdaNafarat"].ToString();
                         ENecessaryCustomer = sdr["NecessaryCustomer"].ToString();
                         DotinQuantity = sdr["DotinQuantity"].ToString();
@@ -2888,7 +2887,7 @@ namespace ResturantAndroid
                         HasCheckAmount = sdr["HasCheckAmount"].ToString();
                         IsOrderPrint = sdr["IsOrderPrint"].ToString();
 
-                        if (vsiki == "1")
+                        if (visiKeyPpc == "1")
                         {
                             sdr.Close();
                             sdr.Dispose();
@@ -3387,7 +3386,7 @@ namespace ResturantAndroid
 
                 finishTread = false;
                 ShowMessageCounter = 0;
-                String[] Ted1 = retTedad();
+                retTedad();
                 tc.CheckAmountAllAsync(compName, ResturantAndroid.Common.ShareData.Setting.BranchCode, FactorNum == null ? "0" : FactorNum, Code, Ted, null, null, null);
                 tc.CheckAmountAllCompleted -= tc_CheckAmount;
                 tc.CheckAmountAllCompleted += tc_CheckAmount;
@@ -3449,9 +3448,9 @@ namespace ResturantAndroid
                 return;
             }
             String bixTel = "";
-            string value1 = "";
-            string value2 = "";
-            string arzCHi = "";
+            string ppcHeader = "";
+            string pdaShowPrice = "";
+            string printPSalon = "";
             SqliteConnection dbconnection = new SqliteConnection("Data Source=" + pathTolocalDataBase);
             try
             {
@@ -3469,9 +3468,9 @@ namespace ResturantAndroid
                     return;
                 }
                 bixTel = Convert.ToString(sdr["Tel"]);
-                value1 = Convert.ToString(sdr["PPCHeader"]);
-                value2 = Convert.ToString(sdr["PDAShowPrice"]);
-                arzCHi = Convert.ToString(sdr["PrintPSalon"]);
+                ppcHeader = Convert.ToString(sdr["PPCHeader"]);
+                pdaShowPrice = Convert.ToString(sdr["PDAShowPrice"]);
+                printPSalon = Convert.ToString(sdr["PrintPSalon"]);
                 sdr.Close();
                 sdr.Dispose();
             }
@@ -3500,15 +3499,15 @@ namespace ResturantAndroid
             }
 
             bool isENChapModPas = true;
-            bool isBixolonPrinting = false;
+            bool isPrintedOnPos = false;
             try
             {
                 string Packagename = "ir.co.pna.pos";
                 if (isENPackageInstalled(Packagename))
                 {
                     isENChapModPas = false;
-                    isBixolonPrinting = true;
-                    utility.printEN(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                    isPrintedOnPos = true;
+                    utility.printEN(ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                 }
 
                 if (isENChapModPas)
@@ -3516,8 +3515,8 @@ namespace ResturantAndroid
                     string pt = ResturantAndroid.Common.ShareData.Setting.PosCode;
                     if (pt == "300")
                     {
-                        isBixolonPrinting = true;
-                        utility.printTosan(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                        isPrintedOnPos = true;
+                        utility.printTosan(ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                     }
                 }
 
@@ -3527,7 +3526,7 @@ namespace ResturantAndroid
             {
 
             }
-            if (isBixolonPrinting)
+            if (isPrintedOnPos)
             {
                 return;
             }
@@ -3535,19 +3534,19 @@ namespace ResturantAndroid
             try
             {
 
-                BluetoothAdapter thisPrinter;
+                BluetoothAdapter bluetoothAdapter;
                 BluetoothDevice thisDev = null;
                 BluetoothSocket BixSocket = null;
-                Result REQUEST_ENABLE_BT = unchecked((Result)(-1));
+                Result REQUEST_ENABLE_BT = Result.Ok;
 
-                thisPrinter = BluetoothAdapter.DefaultAdapter;
-                if (!thisPrinter.IsEnabled)
+                bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
+                if (!bluetoothAdapter.IsEnabled)
                 {
                     Intent enableBT = new Intent("android.bluetooth.adapter.action.REQUEST_ENABLE");
                     SetResult(REQUEST_ENABLE_BT);
                     StartActivityForResult(enableBT, (int)REQUEST_ENABLE_BT);
                 }
-                System.Collections.Generic.ICollection<BluetoothDevice> pairedDevices = thisPrinter.BondedDevices;
+                System.Collections.Generic.ICollection<BluetoothDevice> pairedDevices = bluetoothAdapter.BondedDevices;
                 int IsSelectedP = -1;
                 foreach (var dvv in pairedDevices)
                 {
@@ -3586,11 +3585,11 @@ namespace ResturantAndroid
                         BixSocket.Connect();
                         if (optionsBixolon == "1")
                         {
-                            sendString = utility.retBixolon8cm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            sendString = utility.retBixolon8cm(ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                         }
                         else
                         {
-                            sendString = utility.retBixolon57mm(value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            sendString = utility.retBixolon57mm(ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                         }
                         utility.BixlonSend_Data(sendString, BixSocket);
                         BixSocket.Close();
@@ -3600,11 +3599,11 @@ namespace ResturantAndroid
                         Woosim.BluetoothService WooSock = new Woosim.BluetoothService();
                         if (optionsBixolon == "1")
                         {
-                            WooSock.print8cm(thisDev, value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            WooSock.print8cm(thisDev, ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                         }
                         else
                         {
-                            WooSock.print57mm(thisDev, value1, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, value2, arzCHi);
+                            WooSock.print57mm(thisDev, ppcHeader, Times, Dates, FactorNum, MizCode, userName, bixTel, DSValue, DtValue, NafarNo, "0", Code, Name, NameT, Ted, TedagekFaktor, pdaShowPrice, printPSalon);
                         }
                         break;
                 }
@@ -3628,8 +3627,7 @@ namespace ResturantAndroid
             if (wifiManager.IsWifiEnabled)
             {
                 WifiInfo wifiInfo = wifiManager.ConnectionInfo;
-                int wifiLevel = WifiManager.CalculateSignalLevel(wifiInfo.Rssi, 5);
-                return wifiLevel;
+                return WifiManager.CalculateSignalLevel(wifiInfo.Rssi, 5);
             }
             return 4;
         }
