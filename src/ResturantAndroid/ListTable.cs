@@ -1356,71 +1356,71 @@ namespace ResturantAndroid
                     tvCustomer.SetTypeface(font, TypefaceStyle.Normal);
                     tvCustomer.SetTextSize(ComplexUnitType.Sp, fontsize + 1);
 
-                    if (Convert.ToString(e.GarsonName[i]) != "")
+                    if (e.GarsonName[i] != "")
                     {
-                        tvGarson.Text = (Convert.ToString(e.GarsonName[i]));
+                        tvGarson.Text = e.GarsonName[i];
 
                     }
                     else
                     {
-                        tvGarson.Text = (Convert.ToString(e.OPName[i]));
+                        tvGarson.Text = e.OPName[i];
                     }
 
                     tvGarson.Gravity = GravityFlags.Center;
                     tvGarson.SetTextColor(Android.Graphics.Color.Black);
                     tvGarson.Id = count + 1000;
-                    Thread tTasfie2 = new Thread(delegate ()
+                    Thread sizeGarson = new Thread(delegate ()
                     {
                         tvGarson.SetHeight(Setting.RowHeight);
                         tvGarson.SetWidth(headergarson.Width);
                         AlertDialog.Builder builder = new AlertDialog.Builder(this);
 
                     });
-                    tvGarson.Post(tTasfie2);
+                    tvGarson.Post(sizeGarson);
 
 
-                    if (Convert.ToString(e.Tim[i]) != "")
+                    if (e.Tim[i] != "")
                     {
-                        tvDes.Text = (Convert.ToString(e.Tim[i]) + "_" + Convert.ToString(e.Name1[i]));
+                        tvDes.Text = e.Tim[i] + "_" + e.Name1[i];
 
                     }
                     else
                     {
-                        tvDes.Text = (Convert.ToString(e.Name1[i]));
+                        tvDes.Text = e.Name1[i];
                     }
 
                     tvDes.Gravity = GravityFlags.CenterHorizontal;
                     tvDes.SetTextColor(Android.Graphics.Color.Black);
-                    Thread tTasfie22 = new Thread(delegate ()
+                    Thread sizeDes = new Thread(delegate ()
                     {
                         tvDes.SetHeight(Setting.RowHeight);
                         tvDes.SetWidth(headerdes.Width);
 
                     });
-                    tvDes.Post(tTasfie22);
+                    tvDes.Post(sizeDes);
 
                     tvCode.Text = Convert.ToString(e.Code1[i]);
                     tvCode.Gravity = GravityFlags.CenterHorizontal;
                     tvCode.SetTextColor(Android.Graphics.Color.Black);
                     tvCode.Id = count + 2000;
-                    Thread tTasfie222 = new Thread(delegate ()
+                    Thread sizeCode = new Thread(delegate ()
                     {
                         tvCode.SetHeight(Setting.RowHeight);
                         tvCode.SetWidth(headercode.Width);
 
                     });
-                    tvCode.Post(tTasfie222);
+                    tvCode.Post(sizeCode);
 
-                    tvCustomer.Text = Convert.ToString(e.CusName[i]);
+                    tvCustomer.Text = e.CusName[i];
                     tvCustomer.SetTextColor(Android.Graphics.Color.Black);
                     tvCustomer.Gravity = GravityFlags.CenterHorizontal;
-                    Thread tTasfie2222 = new Thread(delegate ()
+                    Thread sizeCustomer = new Thread(delegate ()
                     {
                         tvCustomer.SetHeight(Setting.RowHeight);
                         tvCustomer.SetWidth(headercode.Width);
 
                     });
-                    tvCustomer.Post(tTasfie2222);
+                    tvCustomer.Post(sizeCustomer);
 
                     tr.AddView(tvGarson);
                     tr.AddView(tvDes);
@@ -1951,9 +1951,9 @@ namespace ResturantAndroid
                 printerManager.SetupPage(384, -1);
                 printerManager.ClearPage();
 
-                var myviewFont = "a";
+                var logoFileName = "a";
                 folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-                var path1 = System.IO.Path.Combine(folderPath, myviewFont);
+                var path1 = System.IO.Path.Combine(folderPath, logoFileName);
                 bool fileExist = System.IO.File.Exists(path1);
                 if (fileExist == true)
                 {
@@ -2115,9 +2115,9 @@ namespace ResturantAndroid
                 printerManager.SetupPage(384, -1);
                 printerManager.ClearPage();
 
-                var myviewFont = "a";
+                var logoFileName = "a";
                 folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-                var path1 = System.IO.Path.Combine(folderPath, myviewFont);
+                var path1 = System.IO.Path.Combine(folderPath, logoFileName);
                 bool fileExist = System.IO.File.Exists(path1);
                 if (fileExist == true)
                 {
@@ -2549,8 +2549,7 @@ namespace ResturantAndroid
             if (wifi.IsWifiEnabled)
             {
                 var wifiInfo = wifi.ConnectionInfo;
-                var levelOfSignal = WifiManager.CalculateSignalLevel(wifiInfo.Rssi, 5);
-                return levelOfSignal;
+                return WifiManager.CalculateSignalLevel(wifiInfo.Rssi, 5);
             }
             return 4;
         }
