@@ -192,27 +192,27 @@ namespace ResturantAndroid
             }
 
 
-            var dbparm = new SqliteConnection("Data Source=" + dbPath);
+            var connection = new SqliteConnection("Data Source=" + dbPath);
 
-            string str1 = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
+            string tel = "";
+            string ppcHeader = "";
+            string pdaShowPrice = "";
+            string printPSalon = "";
 
             try
             {
-                dbparm.Open();
+                connection.Open();
                 string res = "select FarsiName,Tel,PPCHeader,PDAShowPrice , PrintPSalon from Service";
-                SqliteCommand command = new SqliteCommand(res, dbparm);
+                SqliteCommand command = new SqliteCommand(res, connection);
                 command.CommandType = System.Data.CommandType.Text;
                 SqliteDataReader reader = command.ExecuteReader();
 
                 if (reader.Read())
                 {
-                    str1 = Convert.ToString(reader["Tel"]);
-                    str2 = Convert.ToString(reader["PPCHeader"]);
-                    str3 = Convert.ToString(reader["PDAShowPrice"]);
-                    str4 = Convert.ToString(reader["PrintPSalon"]);
+                    tel = Convert.ToString(reader["Tel"]);
+                    ppcHeader = Convert.ToString(reader["PPCHeader"]);
+                    pdaShowPrice = Convert.ToString(reader["PDAShowPrice"]);
+                    printPSalon = Convert.ToString(reader["PrintPSalon"]);
 
                     reader.Close();
                     reader.Dispose();
@@ -227,20 +227,20 @@ namespace ResturantAndroid
             }
             finally
             {
-                if (dbparm.State != System.Data.ConnectionState.Closed)
+                if (connection.State != System.Data.ConnectionState.Closed)
                 {
-                    dbparm.Close();
+                    connection.Close();
                 }
-                dbparm.Dispose();
+                connection.Dispose();
             }
             Utility utility = new Utility();
-            string str5 = e.Service1;
-            string str6 = e.Maliat;
-            string str7 = e.MizName;
-            string str8 = e.FactorPrice;
-            string str9 = e.Takh;
-            string str10 = utility.getTarikh();
-            string str11 = utility.getTime();
+            string service = e.Service1;
+            string maliat = e.Maliat;
+            string mizName = e.MizName;
+            string factorPrice = e.FactorPrice;
+            string takh = e.Takh;
+            string tarikh = utility.getTarikh();
+            string time = utility.getTime();
             string[] goodsQTy = new string[e.Ted.Length];
             for (int i = 0; i < e.Ted.Length; i++)
             {
@@ -258,7 +258,7 @@ namespace ResturantAndroid
                 {
                     HentiPrint = false;
                     print = true;
-                    utility.printEN(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                    utility.printEN(ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, pdaShowPrice, printPSalon);
                 }
 
                 if (HentiPrint)
@@ -267,7 +267,7 @@ namespace ResturantAndroid
                     if (printerModel == "300")
                     {
                         print = true;
-                        utility.printTosan(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                        utility.printTosan(ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, pdaShowPrice, printPSalon);
                     }
                 }
 
@@ -277,16 +277,16 @@ namespace ResturantAndroid
                     var fac = new Factor
                     {
                         FactorNumber = FactorNum,
-                        DiscountPrice = str9,
+                        DiscountPrice = takh,
                         GoodsName = e.Name1,
                         GoodsQty = goodsQTy,
                         GoodsCode = e.Code1,
                         Description = e.Toz,
                         GoodsUnitPrice = e.SPrice,
-                        ServicePrice = str5 ,
-                        Phone = str1,
-                        TableName = str7,
-                        Tax = str6,
+                        ServicePrice = service ,
+                        Phone = tel,
+                        TableName = mizName,
+                        Tax = maliat,
                         Totalprice = e.RialPrice,
                         WaiterName = userName,
                     };
@@ -300,16 +300,16 @@ namespace ResturantAndroid
                     var fac = new Factor
                     {
                         FactorNumber = FactorNum,
-                        DiscountPrice = str9,
+                        DiscountPrice = takh,
                         GoodsName = e.Name1,
                         GoodsQty = goodsQTy,
                         GoodsCode = e.Code1,
                         Description = e.Toz,
                         GoodsUnitPrice = e.SPrice,
-                        ServicePrice = str5,
-                        Phone = str1,
-                        TableName = str7,
-                        Tax = str6,
+                        ServicePrice = service,
+                        Phone = tel,
+                        TableName = mizName,
+                        Tax = maliat,
                         Totalprice = e.RialPrice,
                         WaiterName = userName,
                     };
@@ -360,9 +360,9 @@ namespace ResturantAndroid
                 {
                     return;
                 }
-                string packageWidth = "";
-                string packagePapper = "";
-                utility.retSettings(out packageWidth, out packagePapper);
+                string paperSize = "";
+                string sendString = "";
+                utility.retSettings(out paperSize, out sendString);
 
                 switch (typeDvice)
                 {
@@ -370,27 +370,27 @@ namespace ResturantAndroid
                         UUID applicationUUID = UUID.FromString("00001101-0000-1000-8000-00805f9b34fb");
                         socket = device.CreateInsecureRfcommSocketToServiceRecord(applicationUUID);
                         socket.Connect();
-                        if (packageWidth == "1")
+                        if (paperSize == "1")
                         {
-                            packagePapper = utility.retBixolon8cm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                            sendString = utility.retBixolon8cm(ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, pdaShowPrice, printPSalon);
                         }
                         else
                         {
-                            packagePapper = utility.retBixolon57mm(str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, str3, str4);
+                            sendString = utility.retBixolon57mm(ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, goodsQTy, e.SPrice, pdaShowPrice, printPSalon);
                         }
-                        utility.BixlonSend_Data(packagePapper, socket);
+                        utility.BixlonSend_Data(sendString, socket);
                         socket.Close();
                         socket.Dispose();
                         break;
                     case 2:
                         Woosim.BluetoothService woosimPrinter = new Woosim.BluetoothService();
-                        if (packageWidth == "1")
+                        if (paperSize == "1")
                         {
-                            woosimPrinter.print8cm(device, str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, e.Ted, e.SPrice, str3, str4);
+                            woosimPrinter.print8cm(device, ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, e.Ted, e.SPrice, pdaShowPrice, printPSalon);
                         }
                         else
                         {
-                            woosimPrinter.print57mm(device, str2, str11, str10, FactorNum, str7, userName, str1, str5, str6, str8, str9, e.Code1, e.Name1, e.Toz, e.Ted, e.SPrice, str3, str4);
+                            woosimPrinter.print57mm(device, ppcHeader, time, tarikh, FactorNum, mizName, userName, tel, service, maliat, factorPrice, takh, e.Code1, e.Name1, e.Toz, e.Ted, e.SPrice, pdaShowPrice, printPSalon);
                         }
                         break;
                     default:
