@@ -78,11 +78,10 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
 
                 if (InString.Length - i > 1)
                 {
-                    string z = InString.Substring(i, 1) + InString.Substring(i + 1, 1);
                     if (InString.Substring(i + 1, 1) == " ")
                         Prded = true;
                     else if (InString.Substring(i + 1, 1) == ":" || InString.Substring(i + 1, 1) == "-"
-                        || IsContains(InString.Substring(i+1,1)))
+                        || ContainsDigit(InString.Substring(i+1,1)))
                         Prded = true;
                     else
                         Prded = false;
@@ -300,7 +299,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             {
                 if ((InString[i] >= '0') & (InString[i] <= '9'))
                 {
-                    tStr = InString.Substring(i, 1).ToString() + tStr;
+                    tStr = InString.Substring(i, 1) + tStr;
                     if (ft == true)
                     {
                         stpos = i;
@@ -377,7 +376,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             return tmp.Substring(0, len);
         }
 
-        private bool IsContains(string in1)
+        private bool ContainsDigit(string in1)
         {
             bool cnt = false;
             for (int k = 0; k <=9; k++)
@@ -396,14 +395,12 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
 
         public int ConvertDpToPixels(float dp)
         {
-            var pixel = (int)(dp * Resources.System.DisplayMetrics.Density);
-            return pixel;
+            return (int)(dp * Resources.System.DisplayMetrics.Density);
         }
 
         int ConvertPixelsToDp(float pixelValue)
         {
-            int dp = (int)(pixelValue / Resources.System.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Resources.System.DisplayMetrics.Density);
         }
 
         public int myFontSize()
@@ -1640,11 +1637,11 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
         }
         #endregion
 
-        public void retSettings(out string sck,out string ispl)
+        public void retSettings(out string paperSize,out string isShowPageList)
         {
             string dbname = "resturant_2.db3";
-            sck = "1";
-            ispl = "1";
+            paperSize = "1";
+            isShowPageList = "1";
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string path = System.IO.Path.Combine(folder, dbname);
             var dbExists = File.Exists(path);
@@ -1656,19 +1653,18 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             {
                 database.Open();
                 string cmdText = "select * from Settings";
-                var sel = new SqliteCommand(cmdText, database) { CommandType = System.Data.CommandType.Text };
-                var cmd = sel;
-                SqliteDataReader getFood = cmd.ExecuteReader();
-                if (!getFood.Read())
+                var cmd = new SqliteCommand(cmdText, database) { CommandType = System.Data.CommandType.Text };
+                SqliteDataReader reader = cmd.ExecuteReader();
+                if (!reader.Read())
                 {
-                    getFood.Close();
-                    getFood.Dispose();
+                    reader.Close();
+                    reader.Dispose();
                     return;
                 }
-                sck = System.Convert.ToString(getFood["PaperSize"]);
-                ispl = System.Convert.ToString(getFood["IsShowPageList"]);
-                getFood.Close();
-                getFood.Dispose();
+                paperSize = System.Convert.ToString(reader["PaperSize"]);
+                isShowPageList = System.Convert.ToString(reader["IsShowPageList"]);
+                reader.Close();
+                reader.Dispose();
             }
             finally
             {
@@ -1692,18 +1688,17 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             {
                 database.Open();
                 string cmdText = "select PosCode from Settings";
-                var sel = new SqliteCommand(cmdText, database) { CommandType = System.Data.CommandType.Text };
-                var cmd = sel;
-                SqliteDataReader getFood = cmd.ExecuteReader();
-                if (!getFood.Read())
+                var cmd = new SqliteCommand(cmdText, database) { CommandType = System.Data.CommandType.Text };
+                SqliteDataReader reader = cmd.ExecuteReader();
+                if (!reader.Read())
                 {
-                    getFood.Close();
-                    getFood.Dispose();
+                    reader.Close();
+                    reader.Dispose();
                     return "";
                 }
 
 
-                return System.Convert.ToString(getFood["PosCode"]);
+                return System.Convert.ToString(reader["PosCode"]);
             }
             finally
             {
@@ -2011,21 +2006,20 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             {
                 database1.Open();
                 string cmdText1 = "select FarsiName,Tel,PPCHeader,PDAShowPrice , PrintPSalon from Service";
-                var sel1 = new SqliteCommand(cmdText1, database1) { CommandType = System.Data.CommandType.Text };
-                var cmd1 = sel1;
-                SqliteDataReader getFood1 = cmd1.ExecuteReader();
-                if (!getFood1.Read())
+                var cmd1 = new SqliteCommand(cmdText1, database1) { CommandType = System.Data.CommandType.Text };
+                SqliteDataReader reader = cmd1.ExecuteReader();
+                if (!reader.Read())
                 {
-                    getFood1.Close();
-                    getFood1.Dispose();
+                    reader.Close();
+                    reader.Dispose();
                     return null;
                 }
-                tel = System.Convert.ToString(getFood1["Tel"]);
-                PPCHeader = System.Convert.ToString(getFood1["PPCHeader"]);
-                PDAShowPrice = System.Convert.ToString(getFood1["PDAShowPrice"]);
-                PrintPSalon = System.Convert.ToString(getFood1["PrintPSalon"]);
-                getFood1.Close();
-                getFood1.Dispose();
+                tel = System.Convert.ToString(reader["Tel"]);
+                PPCHeader = System.Convert.ToString(reader["PPCHeader"]);
+                PDAShowPrice = System.Convert.ToString(reader["PDAShowPrice"]);
+                PrintPSalon = System.Convert.ToString(reader["PrintPSalon"]);
+                reader.Close();
+                reader.Dispose();
             }
             finally
             {

@@ -322,7 +322,7 @@ namespace ResturantAndroid.Woosim
                 return false;
             }
         }
-        protected static async void ReadThread(BluetoothService a, System.IO.Stream stm)
+        protected static async void ReadThread(BluetoothService service, System.IO.Stream stm)
         {
             while (!cts.IsCancellationRequested)
             {
@@ -336,9 +336,7 @@ namespace ResturantAndroid.Woosim
                     {
                         bytesRead.Wait(cts.Token);
                         int readBytes = await bytesRead;
-                        var stuff = new BTMessage { type = 0, length = readBytes, data = buffer };
-
-                        a.RecvMessage.Invoke(a, stuff);
+                        service.RecvMessage.Invoke(service, new BTMessage { type = Throughout_Type, length = readBytes, data = buffer });
                     }
                 }
 
@@ -451,21 +449,17 @@ namespace ResturantAndroid.Woosim
 
             byte[] val1 = new byte[2 + que.getUseSpace()];
             Buffer.BlockCopy(val2, 0, val1, 0, 2);
-            int getUseSpace = que.getUseSpace();
-            byte[] val3 = que.DeQueue(getUseSpace);
+            byte[] val3 = que.DeQueue(que.getUseSpace());
             Buffer.BlockCopy(val3, 0, val1, 2, val3.Length);
-            var stuff = new BTMessage { type = BTMessage.MSR_Response_Type, length = val1.Length, data = val1 };
-            RecvMessage.Invoke(this, stuff);
+            RecvMessage.Invoke(this, new BTMessage { type = BTMessage.MSR_Response_Type, length = val1.Length, data = val1 });
         }
         private void passingUnKownData(byte[] val1)
         {
             byte[] val2 = new byte[val1.Length + que.getUseSpace()];
             Buffer.BlockCopy(val1, 0, val2, 0, val1.Length);
-            int getUseSpace = que.getUseSpace();
-            byte[] val3 = que.DeQueue(getUseSpace);
+            byte[] val3 = que.DeQueue(que.getUseSpace());
             Buffer.BlockCopy(val3, 0, val2, val1.Length, val3.Length);
-            var stuff = new BTMessage { type = BTMessage.UnKnown_Response_Type, length = val2.Length, data = val2 };
-            RecvMessage.Invoke(this, stuff);
+            RecvMessage.Invoke(this, new BTMessage { type = BTMessage.UnKnown_Response_Type, length = val2.Length, data = val2 });
         }
         private async void WriteMemoryStream(MemoryStream stream, byte[] data)
         {
