@@ -527,8 +527,7 @@ namespace ResturantAndroid.PosConnect
                     string sqlstring = "select FarsiName,Tel,PPCHeader,PDAShowPrice , PrintPSalon from Service";
                     var dbcmd = new SqliteCommand(sqlstring, sqliteConnection);
                     dbcmd.CommandType = CommandType.Text;
-                    SqliteCommand command = dbcmd;
-                    var sqliteDataReader = command.ExecuteReader();
+                    var sqliteDataReader = dbcmd.ExecuteReader();
                     if (sqliteDataReader.Read())
                     {
                         tel = Convert.ToString(sqliteDataReader["Tel"]);
@@ -573,11 +572,10 @@ namespace ResturantAndroid.PosConnect
                 int height = 30;
                 for (int i = 0; i < details.Length; i++)
                 {
-                    canvas.DrawText(details[i].ToString(), 0, height, paint);
+                    canvas.DrawText(details[i], 0, height, paint);
                     height = height + 30;
                 }
-                Bitmap newbitmap = Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, height);
-                return newbitmap;
+                return Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, height);
             }
             catch
             {
@@ -611,8 +609,7 @@ namespace ResturantAndroid.PosConnect
 
                     int targetWidth = 200;
                     int targetHeight = (targetWidth * options.OutHeight) / options.OutWidth;
-                    Bitmap ScaledBitmap = Bitmap.CreateScaledBitmap(image, targetWidth / 2, targetHeight / 2, true);
-                    return ScaledBitmap;
+                    return Bitmap.CreateScaledBitmap(image, targetWidth / 2, targetHeight / 2, true);
                 }
                 finally
                 {
