@@ -249,6 +249,7 @@ namespace ResturantAndroid
                 {
                     EditText txt1 = FindViewById<EditText>(Resource.Id.txt1);
                     txt1.RequestFocus();
+                    ShowMessage(MiddleExeption.PushExeption(p));
                     
                 }
             });
@@ -344,6 +345,7 @@ namespace ResturantAndroid
                 int ii = fooSpinner.SelectedItemPosition;
                 if (ii < 0)
                 {
+                    IsRun = false;
                     return;
                 }
 
@@ -469,6 +471,8 @@ namespace ResturantAndroid
         {
             if (!chkWiFiState())
             {                
+                StopLoading();
+                ShowMessage(MiddleMessage.CheckWifiState);
                 return;
             }
 
@@ -492,6 +496,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
 
                         return;
@@ -505,6 +510,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }        
@@ -555,7 +561,8 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                StopLoading();
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
         }
 
@@ -565,6 +572,8 @@ namespace ResturantAndroid
         {
             if (!chkWiFiState())
             {
+                StopLoading();
+                ShowMessage(MiddleMessage.CheckWifiState);
                 return;
             }
 
@@ -589,6 +598,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
 
                         return;
@@ -603,6 +613,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }
@@ -659,7 +670,8 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                StopLoading();
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
 
         }
@@ -668,6 +680,8 @@ namespace ResturantAndroid
         {
             if (!chkWiFiState())
             {
+                StopLoading();
+                ShowMessage(MiddleMessage.CheckWifiState);
                 return;
             }
             tc.retTozihatAsync(null, null, null, null, null);
@@ -695,6 +709,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }
@@ -748,7 +763,8 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                StopLoading();
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
 
         }
@@ -757,6 +773,8 @@ namespace ResturantAndroid
         {
             if (!chkWiFiState())
             {
+                StopLoading();
+                ShowMessage(MiddleMessage.CheckWifiState);
                 return;
             }
 
@@ -794,6 +812,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }
@@ -805,6 +824,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }
@@ -859,13 +879,15 @@ namespace ResturantAndroid
                     }
                     catch (Exception ex)
                     {                
-
+                        StopLoading();
+                        ShowMessage(MiddleExeption.PushExeption(ex));
                     }
                 });
             }
             catch (Exception ex)
             {
-
+                StopLoading();
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
         }
         void FinishPage()
@@ -912,6 +934,13 @@ namespace ResturantAndroid
             _progressDialog.Hide();
             _progressDialog.Dismiss();
 
+        }
+
+        void StopLoading()
+        {
+            _progressDialog.Dismiss();
+            FindViewById<Button>(Resource.Id.btnok).Enabled = true;
+            IsRun = false;
         }
 
         void tc_SendLogo(object sender, SendLogoCompletedEventArgs e)
@@ -993,6 +1022,7 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
+                StopLoading();
                 ShowMessage(MiddleExeption.PushExeption(ex));
             }
         }
@@ -1101,6 +1131,8 @@ namespace ResturantAndroid
         {
             if (!chkWiFiState())
             {
+                StopLoading();
+                ShowMessage(MiddleMessage.CheckWifiState);
                 return;
             }
             tc.TableFactorsAsync(ShareData.Setting.BranchCode, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
@@ -1122,6 +1154,7 @@ namespace ResturantAndroid
                         {
                             dlg.Dispose();
                         });
+                        StopLoading();
                         dlg.Show();
                         return;
                     }
@@ -1173,9 +1206,12 @@ namespace ResturantAndroid
                             sqlc.Dispose();
                             CTran.Commit();
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             CTran.Rollback();
+                            StopLoading();
+                            ShowMessage(MiddleExeption.PushExeption(ex));
+                            return;
                         }
                     }
                     finally
@@ -1191,7 +1227,8 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                StopLoading();
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
         }
 

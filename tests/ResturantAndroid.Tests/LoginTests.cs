@@ -64,6 +64,9 @@ namespace ResturantAndroid.Tests
             BehindTheLock();
             Assert.Equal("Error at FoodType Table", DialogMessage);
             Assert.Equal("Activity1", Activity);
+            PressDialog("positive");
+            Assert.Empty(AndroidDevice.Dialogs);
+            Assert.True(View<Android.Widget.Button>("btnok").Enabled);
         }
 
         static object Scalar(string sql)

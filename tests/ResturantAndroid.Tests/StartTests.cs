@@ -53,6 +53,28 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void AnUnreachableServerIsReported()
+        {
+            SaveSettings(port: RestaurantServer.RestaurantServerHost.FreePort());
+            Launch();
+            Assert.StartsWith("خطا در عملیات: ", DialogMessage);
+            Assert.Null(View<Spinner>("spinner1").Adapter);
+        }
+
+        [Fact]
+        public void WithNoWaitersThePassCodeStillOpensSetup()
+        {
+            Server.Execute("DELETE FROM Garson");
+            SaveSettings();
+            Launch();
+            Type("txt1", "1234");
+            Click("btnok");
+            Type("txt1", "7990018720029848");
+            Click("btnok");
+            Assert.Equal("Setup", Activity);
+        }
+
+        [Fact]
         public void ClearEmptiesThePassword()
         {
             Launch();
