@@ -244,24 +244,20 @@ namespace ResturantAndroid
                     SqliteCommand q1 = new SqliteCommand(txtSQLQuery, cnn) { CommandType = CommandType.Text };
                     SqliteDataReader sr = q1.ExecuteReader();
 
-                    if (!sr.Read())
+                    if (sr.Read())
                     {
-                        sr.Close();
-                        sr.Dispose();
-                        return;
+                        ip = Convert.ToString(sr["IP"]);
+                        bCode = Convert.ToString(sr["BranchCode"]);
+                        service = Convert.ToString(sr["WebService"]);
+                        paperSize = Convert.ToString(sr["PaperSize"]);
+                        isShowPageList = Convert.ToString(sr["IsShowPageList"]);
+                        isShowPrice = Convert.ToString(sr["IsShowPrice"]);
+                        size = Convert.ToString(sr["FontSize"]);
+                        isShowTemp = Convert.ToString(sr["IsShowTemp"]);
+                        posCode = Convert.ToString(sr["PosCode"]);
+                        Port = Convert.ToString(sr["Port"]);
+                        paymentCode = Convert.ToString(sr["PaymentCode"]);
                     }
-
-                    ip = Convert.ToString(sr["IP"]);
-                    bCode = Convert.ToString(sr["BranchCode"]);
-                    service = Convert.ToString(sr["WebService"]);
-                    paperSize = Convert.ToString(sr["PaperSize"]);
-                    isShowPageList = Convert.ToString(sr["IsShowPageList"]);
-                    isShowPrice = Convert.ToString(sr["IsShowPrice"]);
-                    size = Convert.ToString(sr["FontSize"]);
-                    isShowTemp = Convert.ToString(sr["IsShowTemp"]);
-                    posCode = Convert.ToString(sr["PosCode"]);
-                    Port = Convert.ToString(sr["Port"]);
-                    paymentCode = Convert.ToString(sr["PaymentCode"]);
                     sr.Close();
                     sr.Dispose();
                 }
@@ -288,16 +284,16 @@ namespace ResturantAndroid
                     foreach (IPAddress ipItem in ipEntry.AddressList)
                     {
                         lstIPs.Add(ipItem.ToString());
-                        strIPs += ipItem.ToString();
+                        strIPs = ipItem.ToString();
                     }
                 }
                 catch { }
 
-                while (strIPs.Substring(strIPs.Length - 1, 1) != ".")
+                while (strIPs.Length > 0 && strIPs.Substring(strIPs.Length - 1, 1) != ".")
                 {
                     strIPs = strIPs.Substring(0, strIPs.Length - 1);
                 }
-                ip = strIPs + "1";
+                if (strIPs != "") ip = strIPs + "1";
             }
             EditText txtip = (EditText)FindViewById(Resource.Id.txtIpAdd);
             txtip.Text = ip;
@@ -333,7 +329,7 @@ namespace ResturantAndroid
                 RadioButton rb21 = (RadioButton)FindViewById(Resource.Id.rb4);
                 rb21.Checked = true;
             }
-            if (isShowPrice == "2" | isShowPageList == "")
+            if (isShowPrice == "2" | isShowPrice == "")
             {
                 RadioButton rb31 = (RadioButton)FindViewById(Resource.Id.rb5);
                 rb31.Checked = true;

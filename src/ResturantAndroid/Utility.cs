@@ -1729,7 +1729,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                 foreach (var ip in hst.AddressList)
                 {
                     addrList.Add(ip.ToString());
-                    addr += ip.ToString();
+                    addr = ip.ToString();
                 }
             }
             catch (Exception ex)

@@ -33,6 +33,25 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void LeftUnsavedSetupShowsItsDefaultsAgain()
+        {
+            OpenSetup();
+            Click("btnBack");
+            OpenSetup();
+            Assert.Equal("8070", Text("txtPort"));
+            Assert.True(View<RadioButton>("rb3").Checked);
+        }
+
+        [Fact]
+        public void ThePriceChoiceIsShownWhateverThePageListChoice()
+        {
+            SaveSettings(isShowPageList: "");
+            OpenSetup();
+            Assert.True(View<RadioButton>("rb3").Checked);
+            Assert.True(View<RadioButton>("rb6").Checked);
+        }
+
+        [Fact]
         public void SavedSettingsAreShownAgainAndLoadTheWaitersAtTheNextStart()
         {
             OpenSetup();
