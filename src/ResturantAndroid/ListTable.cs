@@ -503,7 +503,10 @@ namespace ResturantAndroid
                     srItem = hScrollView.ScrollY;
 
                     if (hScrollView.ChildCount == 0)
+                    {
+                        BusyTable = 0;
                         return;
+                    }
 
                     HasfactorShow = 0;
 
@@ -521,6 +524,13 @@ namespace ResturantAndroid
                         if (busyTas == 1)
                         {
                             await EmergencyError();
+
+                            if (string.IsNullOrWhiteSpace(SelectedTableNo) || rowIndex == 0)
+                            {
+                                ShowMessage(MiddleMessage.EmptyTable);
+                                busyTas = 0;
+                                return;
+                            }
 
                             if (FactorNum[rowIndex - 1] == "0" || FactorNum[rowIndex - 1] == "")
                             {
@@ -1075,6 +1085,7 @@ namespace ResturantAndroid
                         }
                         dbConnection.Dispose();
 
+                        if (string.IsNullOrWhiteSpace(MizGroup)) MizGroup = "1";
                         Refresh();
                     }
 
@@ -2220,7 +2231,7 @@ namespace ResturantAndroid
 
                 factoramount = e.Result;
                 var x = RetFactor();
-                if (factoramount == "-1")
+                if (e.Result == "-1")
                 {
                     return;
                 }

@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
+using Mono.Data.Sqlite;
 using ResturantAndroid.Common;
 using ResturantAndroid.Models;
 using Xunit;
@@ -53,6 +54,24 @@ namespace ResturantAndroid.Tests
             Assert.Null(AndroidDevice.Stopped);
             Assert.Equal(6, Rows);
             Assert.Equal("1", Row(1, 3));
+        }
+
+        [Fact]
+        public void WithNoHallsOnTheDeviceTheListOpensOnTheFirstHall()
+        {
+            Server.Execute("UPDATE Garson SET DGroup = ''");
+            BehindTheLock();
+            using (var connection = new SqliteConnection("Data Source=" + System.IO.Path.Combine(Files, "resturant.db3")))
+            {
+                connection.Open();
+                using (var command = new SqliteCommand("DELETE FROM MIZGROUP", connection)) command.ExecuteNonQuery();
+            }
+            var list = AndroidDevice.Top;
+            var content = new IntentContent { FactorNum = "0", userId = "101", MizGroup = "", TableNo = "", Kind = 1, branchcode = "1" };
+            AndroidDevice.Loop.Run(() => list.StartActivity(ListTable.getIntents(list, content, null)));
+            Assert.True(Screen.WaitIdle());
+            Assert.Null(AndroidDevice.Stopped);
+            Assert.Equal(6, Rows);
         }
 
         [Fact]

@@ -96,6 +96,18 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void SettlingWithNoTableSelectedAsksForOne()
+        {
+            long no = Order(2);
+            BehindTheLock();
+            Click("tasfie");
+            Assert.Equal(MiddleMessage.EmptyTable, DialogMessage);
+            PressDialog("positive");
+            Settle(2);
+            Assert.Equal(1L, Settled(no)[0]);
+        }
+
+        [Fact]
         public void AfterLoggingOutAndInAgainASettleFreesTheTableOnTheNewList()
         {
             Order(2);
