@@ -43,8 +43,8 @@ namespace ResturantAndroid
                 FoodType = Intent.GetStringExtra("FoodType");
                 string totalToz = Intent.GetStringExtra("TotalToz");
                 if (totalToz == null) totalToz = "";
-                string TotPrice = Intent.GetStringExtra("TotalPrice");
-                if (TotalPrice == null) TotalPrice = "0";
+                TotalPrice = Intent.GetStringExtra("TotalPrice");
+                if (string.IsNullOrEmpty(TotalPrice)) TotalPrice = "0";
                 TotalCode = Intent.GetStringExtra("TotalCode");
 
                 tc.Url = Common.ShareData.Setting.url;
@@ -169,16 +169,18 @@ namespace ResturantAndroid
                         for (int i = 0; i < partition.Length; i++)
                         {
                             v1 = v.FindViewById(i);
-                            t = v1.FindViewById<TextView>(i + 2000);
+                            t = v1?.FindViewById<TextView>(i + 2000);
                             SqliteCommand cmd = new SqliteCommand(sqlcmd, sqlite_conn);
                             cmd.Parameters.Add(new SqliteParameter("@CodeGroup", FoodType));
                             cmd.Parameters.Add(new SqliteParameter("@Name", partition[i]));
                             cmd.CommandType = CommandType.Text;
-                            sqlite_datareader = cmd.ExecuteReader();
-                            if (sqlite_datareader.HasRows)
+                            using (sqlite_datareader = cmd.ExecuteReader())
                             {
-                                a1 = a1 + System.Convert.ToString(sqlite_datareader["Code"]) + ";;";
-                                PriceToze = PriceToze + System.Convert.ToInt32(sqlite_datareader["Price"]);
+                                if (sqlite_datareader.HasRows)
+                                {
+                                    a1 = a1 + System.Convert.ToString(sqlite_datareader["Code"]) + ";;";
+                                    PriceToze = PriceToze + System.Convert.ToInt32(sqlite_datareader["Price"]);
+                                }
                             }
                         }
                         if (a1 != "") a1 = a1.Substring(0, a1.Length - 2);
@@ -195,6 +197,7 @@ namespace ResturantAndroid
                         alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
                         alert.SetNeutralButton("قبول", (s, args) => { alert.Dispose(); });
                         alert.Show();
+                        return;
                     }
                     finally
                     {
@@ -411,7 +414,13 @@ namespace ResturantAndroid
                 });
             }
             catch (System.Exception ex)
-            { }
+            {
+                AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                alert.SetMessage(Common.MiddleExeption.PushExeption(ex));
+                alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
+                alert.SetNeutralButton("قبول", (s, args) => { alert.Dispose(); });
+                alert.Show();
+            }
         }
 
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)

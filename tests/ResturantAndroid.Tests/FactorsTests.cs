@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -5,6 +6,7 @@ using System.Text.RegularExpressions;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace ResturantAndroid.Tests
@@ -160,6 +162,39 @@ namespace ResturantAndroid.Tests
             Assert.Equal("نان اضافه-بدون پیاز", Saved("l.NameT"));
             Assert.Equal("2;;1", Saved("l.CodeT"));
             Assert.Equal("20000", Saved("l.PriceT"));
+        }
+
+        [Fact]
+        public void TypedNotesBeyondTheListsRowsKeepTheListedOnesPrice()
+        {
+            BehindTheLock();
+            Open(1);
+            Click(Item(0));
+            Click("btntozihat");
+            Type("tozihat", "کم نمک-داغ-بدون نمک-زود-نان اضافه");
+            Click("cmdClear");
+            Assert.Equal("Factors", Activity);
+            Click("btnsave");
+            Assert.Equal("3;;2", Saved("l.CodeT"));
+            Assert.Equal("20000", Saved("l.PriceT"));
+        }
+
+        [Fact]
+        public void NotesThatCannotBeReadStayOnTheNotesScreen()
+        {
+            BehindTheLock();
+            Open(1);
+            Click(Item(0));
+            Click("btntozihat");
+            Click("scroll/2");
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Files, "resturant.db3")))
+            {
+                connection.Open();
+                using (var command = new SqliteCommand("drop table TOZIHAT", connection)) command.ExecuteNonQuery();
+            }
+            Click("cmdClear");
+            Assert.Equal("Des", Activity);
+            Assert.Equal("دوباره تلاش کنید", DialogMessage);
         }
 
         [Fact]
