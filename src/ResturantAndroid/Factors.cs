@@ -3282,9 +3282,13 @@ namespace ResturantAndroid
                         string message1 = "";
                         for (int i = 0; i < e.RetAmount.Length; i++)
                         {
-                            message1 = "موجودی کالای " + e.RetName[i] + " به تعداد " + e.RetAmount[i] + " منفی شده است ";
-                            message1 += Environment.NewLine;
-                            ShowMessage("موجودی کالای " + e.RetName[i] + " به تعداد " + e.RetAmount[i] + " منفی شده است ");
+                            message1 += "موجودی کالای " + e.RetName[i] + " به تعداد " + e.RetAmount[i] + " منفی شده است ";
+                            if (i < e.RetAmount.Length - 1)
+                            {
+                                message1 += Environment.NewLine;
+                                continue;
+                            }
+                            ShowMessage(message1);
 
                             IsRun = false;
                             ShowMessageCounter++;

@@ -286,6 +286,20 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void TheStockCheckNamesEachItemItTakesBelowZero()
+        {
+            Server.Execute("update Service set HasCheckAmount='1'");
+            Server.Execute("update Kala set Stock=0 where Code=102");
+            BehindTheLock();
+            Open(1);
+            Click(Item(1));
+            for (int i = 0; i < 3; i++) Click(Item(2));
+            Click("btnsave");
+            Assert.Equal("موجودی کالای " + Ghormeh + " به تعداد -1 منفی شده است " + System.Environment.NewLine +
+                "موجودی کالای " + Jooje + " به تعداد -1 منفی شده است ", DialogMessage);
+        }
+
+        [Fact]
         public void EachSaveAfterARefusalIsAnsweredOnce()
         {
             Server.Execute("update Service set HasCheckAmount='1', Bijak='2'");
