@@ -3526,21 +3526,21 @@ namespace ResturantAndroid
 
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                ToastMessage(MiddleExeption.PushExeption(ex));
             }
             if (isPrintedOnPos)
             {
                 return;
             }
 
+            BluetoothSocket BixSocket = null;
             try
             {
 
                 BluetoothAdapter bluetoothAdapter;
                 BluetoothDevice thisDev = null;
-                BluetoothSocket BixSocket = null;
                 Result REQUEST_ENABLE_BT = Result.Ok;
 
                 bluetoothAdapter = BluetoothAdapter.DefaultAdapter;
@@ -3613,9 +3613,10 @@ namespace ResturantAndroid
                 }
                 thisDev.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                ;
+                BixSocket?.Close();
+                ToastMessage(MiddleExeption.PushExeption(ex));
             }
         }
 

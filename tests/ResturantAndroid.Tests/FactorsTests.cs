@@ -394,6 +394,19 @@ namespace ResturantAndroid.Tests
             Assert.Equal(printed, Encoding.ASCII.GetString(printer.Received).Contains("021-12345678"));
         }
 
+        [Fact]
+        public void AKitchenSlipThePrinterCannotTakeIsReported()
+        {
+            Server.Execute("update Service set Bijak='2'");
+            AndroidDevice.AddBluetoothDevice("SPP-R200").PoweredOn = false;
+            BehindTheLock();
+            Open(1);
+            Click(Item(0));
+            Click("btnsave");
+            Assert.Equal("ListTable", Activity);
+            Assert.Contains("خطا در عملیات: read failed, socket might closed or timeout", AndroidDevice.Toasts);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
