@@ -1050,6 +1050,7 @@ namespace ResturantAndroid
                 chkReservation(TableNo);
                 finishTread = false;
                 tc.retMizNameAsync(ResturantAndroid.Common.ShareData.Setting.BranchCode, TableNo);
+                tc.retMizNameCompleted -= tc_retMizName;
                 tc.retMizNameCompleted += tc_retMizName;
 
                 TextView texterror = (TextView)FindViewById(Resource.Id.lblerror);
@@ -3374,6 +3375,7 @@ namespace ResturantAndroid
                 String ip = utility.getLocalIpAddress();
                 if (ip.Length == 0)
                 {
+                    IsRun = false;
                     return;
                 }
 
@@ -3397,6 +3399,7 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
+                IsRun = false;
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
                 alert.SetMessage("خطا در عملیات" + ex.Message);
 
