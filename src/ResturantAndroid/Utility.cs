@@ -1755,7 +1755,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             { return null; }
             try
             {
-                Bitmap imagen = null;
+                Bitmap imagen = null, scaled = null;
 
                 try
                 {
@@ -1769,11 +1769,13 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                         return null;
                     int width = 200;
                     int height = (width * options.OutHeight) / options.OutWidth;
-                    return Android.Graphics.Bitmap.CreateScaledBitmap(imagen, width / 2, height / 2, true);
+                    scaled = Android.Graphics.Bitmap.CreateScaledBitmap(imagen, width / 2, height / 2, true);
+                    return scaled;
                 }
                 finally
                 {
-                    if (imagen != null)
+                    // Scaling to the size it already has gives back the same bitmap: that one is the result.
+                    if (imagen != null && imagen != scaled)
                         imagen.Recycle();
                 }
             }
@@ -1789,7 +1791,7 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
             { return null; }
             try
             {
-                Bitmap imagen = null;
+                Bitmap imagen = null, scaled = null;
 
                 try
                 {
@@ -1803,11 +1805,13 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                         return null;
                     int width = 200;
                     int height = (width * options.OutHeight) / options.OutWidth;
-                    return Android.Graphics.Bitmap.CreateScaledBitmap(imagen, width / 2, height / 2, true);
+                    scaled = Android.Graphics.Bitmap.CreateScaledBitmap(imagen, width / 2, height / 2, true);
+                    return scaled;
                 }
                 finally
                 {
-                    if (imagen != null)
+                    // Scaling to the size it already has gives back the same bitmap: that one is the result.
+                    if (imagen != null && imagen != scaled)
                         imagen.Recycle();
                 }
             }

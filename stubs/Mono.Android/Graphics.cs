@@ -80,8 +80,10 @@ namespace Android.Graphics
             return bitmap;
         }
 
+        /// <summary>As on Android, scaling to the size the bitmap already has gives back the same bitmap.</summary>
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
+            if (src.Width == dstWidth && src.Height == dstHeight) return src;
             var bitmap = CreateBitmap(dstWidth, dstHeight, Config.Argb8888);
             bitmap.Text.AddRange(src.Text);
             return bitmap;
@@ -90,7 +92,9 @@ namespace Android.Graphics
         internal static Bitmap Sized(int width, int height) => new Bitmap(width, height);
 
         public void EraseColor(int color) { }
-        public void Recycle() { }
+        /// <summary>Recycled, it can no longer be drawn.</summary>
+        internal bool Recycled { get; private set; }
+        public void Recycle() => Recycled = true;
 
         /// <summary>Writes the bitmap as a blank (white) PNG of its size.</summary>
         public bool Compress(CompressFormat format, int quality, Stream stream)

@@ -174,7 +174,12 @@ namespace Android.Device
         public PrinterManager() { }
         public int SetupPage(int width, int height) { page = new List<Bitmap>(); return 0; }
         public int ClearPage() { page = new List<Bitmap>(); return 0; }
-        public int DrawBitmap(Bitmap bmp, int xDest, int yDest) { page.Add(bmp); return 0; }
+        public int DrawBitmap(Bitmap bmp, int xDest, int yDest)
+        {
+            if (bmp.Recycled) throw new Java.Lang.RuntimeException("Canvas: trying to use a recycled bitmap " + bmp);
+            page.Add(bmp);
+            return 0;
+        }
         public int PrintPage(int rotate)
         {
             lock (Printed) Printed.Add(page);

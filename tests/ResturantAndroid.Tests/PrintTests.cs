@@ -152,6 +152,10 @@ namespace ResturantAndroid.Tests
             var bluetooth = AndroidDevice.AddBluetoothDevice("SPP-R200");
             if (device == "pna") AndroidDevice.InstalledApps.Add(new InstalledApp("ir.co.pna.pos"));
             if (device == "lorranex") Terminal.Become(HostApp.Fanava);
+            // The restaurant's logo as wide as it is printed (100 pixels): scaling it gives back the same bitmap.
+            var logo = new MemoryStream();
+            Bitmap.CreateBitmap(100, 40, Bitmap.Config.Argb8888).Compress(Bitmap.CompressFormat.Png, 100, logo);
+            Server.Execute("update Branch set Logo=@0", System.Convert.ToBase64String(logo.ToArray()));
             try
             {
                 OpenTheBill();

@@ -591,7 +591,7 @@ namespace ResturantAndroid.PosConnect
 
             try
             {
-                Bitmap image = null;
+                Bitmap image = null, scaled = null;
                 try
                 {
                     BitmapFactory.Options options = new BitmapFactory.Options
@@ -609,11 +609,13 @@ namespace ResturantAndroid.PosConnect
 
                     int targetWidth = 200;
                     int targetHeight = (targetWidth * options.OutHeight) / options.OutWidth;
-                    return Bitmap.CreateScaledBitmap(image, targetWidth / 2, targetHeight / 2, true);
+                    scaled = Bitmap.CreateScaledBitmap(image, targetWidth / 2, targetHeight / 2, true);
+                    return scaled;
                 }
                 finally
                 {
-                    if (image != null)
+                    // Scaling to the size it already has gives back the same bitmap: that one is the result.
+                    if (image != null && image != scaled)
                     {
                         image.Recycle();
                     }
