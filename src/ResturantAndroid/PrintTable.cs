@@ -273,7 +273,7 @@ namespace ResturantAndroid
 
                 if (PosConnect.LorranexPos.IsSolrirexDevice)
                 {
-
+                    print = true;
                     var fac = new Factor
                     {
                         FactorNumber = FactorNum,

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Android.Content;
 using Android.Graphics;
 using Android.Host;
 using Android.Views;
@@ -139,11 +140,13 @@ namespace ResturantAndroid.Tests
         }
 
         /// <summary>The device's own printer takes the bill before any Bluetooth printer: the PNA POS app's
-        /// (Urovo PrinterManager), the PAX printer when PosCode is 300, a Lorranex terminal's (Hybrid Print).</summary>
+        /// (Urovo PrinterManager), the PAX printer when PosCode is 300, a Lorranex terminal's (Hybrid Print), the
+        /// Parsian POS app's (an image sent to it).</summary>
         [Theory]
         [InlineData("pna")]
         [InlineData("pax")]
         [InlineData("lorranex")]
+        [InlineData("parsian")]
         public void TheDevicesOwnPrinterTakesTheBill(string device)
         {
             Android.Device.PrinterManager.Printed.Clear();
@@ -152,6 +155,8 @@ namespace ResturantAndroid.Tests
             var bluetooth = AndroidDevice.AddBluetoothDevice("SPP-R200");
             if (device == "pna") AndroidDevice.InstalledApps.Add(new InstalledApp("ir.co.pna.pos"));
             if (device == "lorranex") Terminal.Become(HostApp.Fanava);
+            var parsian = new InstalledApp("ir.parsmobiledesign.pmdinterface", Intent.ActionMain);
+            if (device == "parsian") AndroidDevice.InstalledApps.Add(parsian);
             // The restaurant's logo as wide as it is printed (100 pixels): scaling it gives back the same bitmap.
             var logo = new MemoryStream();
             Bitmap.CreateBitmap(100, 40, Bitmap.Config.Argb8888).Compress(Bitmap.CompressFormat.Png, 100, logo);
@@ -165,7 +170,8 @@ namespace ResturantAndroid.Tests
                     : device == "pax" ? Dal.Printed.SelectMany(p => p).SelectMany(b => b.Text)
                     : Terminal.Printed.SelectMany(Texts);
                 var text = string.Join("\n", pages);
-                Assert.All(new[] { "1151040", "چلو کباب کوبیده", "دوغ", "021-12345678" }, a => Assert.Contains(a, text));
+                if (device == "parsian") Assert.Equal("Print", parsian.Received.Single().GetStringExtra("action"));
+                else Assert.All(new[] { "1151040", "چلو کباب کوبیده", "دوغ", "021-12345678" }, a => Assert.Contains(a, text));
                 Assert.Empty(bluetooth.Received);
                 Assert.Equal("ListTable", Activity);
             }
