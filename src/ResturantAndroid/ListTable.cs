@@ -2674,8 +2674,9 @@ namespace ResturantAndroid
                     StartActivityForResult(LorranexPos.TargetIntent, 666);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowMessage(MiddleExeption.PushExeption(ex));
             }
 
         }

@@ -154,7 +154,7 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                Toast.MakeText(Application.Context, MiddleExeption.PushExeption(ex), ToastLength.Long).Show();
             }
 
         }
@@ -324,7 +324,7 @@ namespace ResturantAndroid
             }
             catch (Exception ex)
             {
-
+                Toast.MakeText(Application.Context, MiddleExeption.PushExeption(ex), ToastLength.Long).Show();
             }
             if (print) return;
             BluetoothDevice device = null;
@@ -404,6 +404,7 @@ namespace ResturantAndroid
                 socket?.Close();
                 socket?.Dispose();
                 device?.Dispose();
+                Toast.MakeText(Application.Context, MiddleExeption.PushExeption(ex), ToastLength.Long).Show();
             }
 
             Intent returnIntent = new Intent();

@@ -511,9 +511,9 @@ BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.ya
                 byte[] SSA_Final = new byte[] { System.Convert.ToByte('\n') };
                 OutputStream.Write(SSA_Final, 0, SSA_Final.Length);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -2293,7 +2293,7 @@ string PDAShowPrice,string PrintPSalon)
             }
             catch
             {
-
+                throw;
             }
         }
     }

@@ -117,6 +117,17 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void AnSppPrinterThatIsOffLeavesTheBillUnprintedAndSaysSo()
+        {
+            var printer = AndroidDevice.AddBluetoothDevice("SPP-R200");
+            printer.PoweredOn = false;
+            OpenTheBill();
+            Click("bNewTab_TasfieHesab");
+            Assert.Equal("ListTable", Activity);
+            Assert.StartsWith("خطا در عملیات: ", Assert.Single(AndroidDevice.Toasts));
+        }
+
+        [Fact]
         public void SettlePrintWithNoPrinterPrintsNothingAndCloses()
         {
             var headset = AndroidDevice.AddBluetoothDevice("Galaxy Buds");

@@ -579,7 +579,7 @@ namespace ResturantAndroid.PosConnect
             }
             catch
             {
-                return null;
+                throw;
             }
         }
         public static Bitmap LoadImagest(string fileName)
