@@ -168,7 +168,7 @@ namespace ResturantAndroid
 
         private void tc_setPrintKamari(object sender, retTablePrintCompletedEventArgs e)
         {
-            if (e.IsEmpty == "1")
+            if (e.Error != null || e.IsEmpty == "1")
             {
                 return;
             }
@@ -420,7 +420,7 @@ namespace ResturantAndroid
 
         private void tc_setPrintTable(object sender, ResturantAndroid.localhost.setPrintTableCompletedEventArgs e)
         {
-            if (e.result == "1")
+            if (e.Error == null && e.result == "1")
             {
                 Finish();
             }
@@ -445,7 +445,7 @@ namespace ResturantAndroid
         {
             RunOnUiThread(() =>
             {
-                if (e.IsEmpty == "1")
+                if (e.Error != null || e.IsEmpty == "1")
                 {
                     return;
                 }

@@ -128,6 +128,17 @@ namespace ResturantAndroid.Tests
         }
 
         [Fact]
+        public void WithTheServerDownBothPrintButtonsLeaveTheBillOpen()
+        {
+            OpenTheBill();
+            Server.Dispose();
+            Click("bNewTab_table");
+            Click("bNewTab_TasfieHesab");
+            Assert.Null(AndroidDevice.Stopped);
+            Assert.Equal("PrintTable", Activity);
+        }
+
+        [Fact]
         public void SettlePrintWithNoPrinterPrintsNothingAndCloses()
         {
             var headset = AndroidDevice.AddBluetoothDevice("Galaxy Buds");
