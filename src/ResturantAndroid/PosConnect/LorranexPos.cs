@@ -253,7 +253,7 @@ namespace ResturantAndroid.PosConnect
 
             public void OnBalanceInquiryInitializationFailed(string reserveNumber, string maskedPan)
             {
-                ErrorMessage = "آغاز فرایند پرداخت با کد فاکتور %s با خطا مواجه شد." + reserveNumber + "\nشرح خطا: %s" + maskedPan;
+                ErrorMessage = "آغاز فرایند پرداخت با کد فاکتور " + reserveNumber + " با خطا مواجه شد.\nشرح خطا: " + maskedPan;
             }
 
             public void OnBalanceInquirySucceed(string terminalNo, string merchantId, string posSerial, string reserveNumber, string traceNumber, string rrn, string reference, string txnDate, string txnTime, string maskedPan)
