@@ -336,7 +336,9 @@ namespace ResturantAndroid.Woosim
                     {
                         bytesRead.Wait(cts.Token);
                         int readBytes = await bytesRead;
-                        service.RecvMessage.Invoke(service, new BTMessage { type = Throughout_Type, length = readBytes, data = buffer });
+                        if (readBytes <= 0)
+                            break; // the end of the stream: the printer has closed the connection
+                        service.RecvMessage?.Invoke(service, new BTMessage { type = Throughout_Type, length = readBytes, data = buffer });
                     }
                 }
 
@@ -347,6 +349,7 @@ namespace ResturantAndroid.Woosim
                 catch (System.Exception ex)
                 {
                     var bb = ex.ToString();
+                    break; // the connection has failed: a read again fails at once
                 }
             }
         }
@@ -383,23 +386,35 @@ namespace ResturantAndroid.Woosim
         }
         public void processData(byte[] data, int dataLength)
         {
-            if (que == null)
+            lock (this)
             {
-                que = new CustomQueue(50);
-            }
+                if (que == null)
+                {
+                    que = new CustomQueue(50);
+                }
 
-            que.EnQueue(data, dataLength);
+                que.EnQueue(data, dataLength);
 
-            if (ThreadPhaser == null)
-            {
-                ThreadPhaser = new Task(() => PhaserThread(this));
-                ThreadPhaser.Start();
+                if (ThreadPhaser == null)
+                {
+                    ThreadPhaser = new Task(() => PhaserThread(this));
+                    ThreadPhaser.Start();
+                }
             }
         }
         private async void PhaserThread(BluetoothService service)
         {
-            while (!service.que.isEmpty())
+            while (true)
             {
+                lock (service)
+                {
+                    // Seeing the queue empty and ending are one step under the lock processData enqueues in: no data is left unparsed.
+                    if (service.que.isEmpty())
+                    {
+                        service.ThreadPhaser = null;
+                        break;
+                    }
+                }
                 byte getMethod = service.que.DeQueue();
                 await Task.Delay(100);
                 switch (getMethod)
@@ -440,8 +455,6 @@ namespace ResturantAndroid.Woosim
                         break;
                 }
             }
-            service.ThreadPhaser = null;
-
         }
         private void phasingMSRdata(byte valData)
         {

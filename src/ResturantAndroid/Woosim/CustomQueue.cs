@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ResturantAndroid.Woosim
 {
-    /// <summary>The bytes read from a Woosim printer, waiting to be parsed.</summary>
+    /// <summary>The bytes read from a Woosim printer, waiting to be parsed; the reading and the parsing threads share it.</summary>
     public class CustomQueue
     {
         readonly Queue<byte> bytes;
@@ -11,17 +11,17 @@ namespace ResturantAndroid.Woosim
 
         public void EnQueue(byte[] data, int length)
         {
-            for (int i = 0; i < length; i++) bytes.Enqueue(data[i]);
+            lock (bytes) for (int i = 0; i < length; i++) bytes.Enqueue(data[i]);
         }
 
-        public bool isEmpty() => bytes.Count == 0;
-        public int getUseSpace() => bytes.Count;
-        public byte DeQueue() => bytes.Dequeue();
+        public bool isEmpty() { lock (bytes) return bytes.Count == 0; }
+        public int getUseSpace() { lock (bytes) return bytes.Count; }
+        public byte DeQueue() { lock (bytes) return bytes.Dequeue(); }
 
         public byte[] DeQueue(int length)
         {
             var result = new byte[length];
-            for (int i = 0; i < length; i++) result[i] = bytes.Dequeue();
+            lock (bytes) for (int i = 0; i < length; i++) result[i] = bytes.Dequeue();
             return result;
         }
     }
